@@ -160,10 +160,11 @@ namespace UnityEngine
 		public static void UnloadUnusedAssets() { }
 	}
 
-	// finished at once (a blocking GET with a short timeout), so runs stay repeatable
+	// finished at once (a blocking GET with a short timeout), so runs stay repeatable;
+	// it goes through the proxy that http_proxy names at the time of the call
 	public class WWW
 	{
-		static HttpClient m_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
+		static Dictionary<string, HttpClient> m_Clients = new Dictionary<string, HttpClient>();
 
 		public string error;
 		public byte[] bytes = new byte[0];
@@ -173,9 +174,16 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			m_Url = url;
+			string proxy = Environment.GetEnvironmentVariable("http_proxy") ?? "";
+			HttpClient client;
+			if (!m_Clients.TryGetValue(proxy, out client))
+			{
+				HttpClientHandler h = new HttpClientHandler { UseProxy = proxy != "", Proxy = proxy != "" ? new System.Net.WebProxy(proxy) : null };
+				m_Clients[proxy] = client = new HttpClient(h) { Timeout = TimeSpan.FromSeconds(5) };
+			}
 			try
 			{
-				HttpResponseMessage antwort = m_Client.GetAsync(url).GetAwaiter().GetResult();
+				HttpResponseMessage antwort = client.GetAsync(url).GetAwaiter().GetResult();
 				bytes = antwort.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
 				if (!antwort.IsSuccessStatusCode) error = (int)antwort.StatusCode + " " + antwort.ReasonPhrase;
 			}
