@@ -251,6 +251,8 @@ namespace UnityEngine
 
 		internal override void NachKopie() { m_Eigenes = false; }
 
+		public Material sharedMaterial { get { return m_Material; } }
+
 		// Unity gives each renderer its own copy of a shared material on first use of .material
 		public Material material
 		{

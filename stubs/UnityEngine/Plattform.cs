@@ -64,7 +64,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				int[,] m = { { 640, 480 }, { 800, 600 }, { 1024, 768 }, { 1280, 720 }, { 1366, 768 }, { 1920, 1080 }, { 1080, 1920 } };
+				int[,] m = { { 640, 480 }, { 800, 600 }, { 1024, 768 }, { 1080, 1920 }, { 1280, 720 }, { 1366, 768 }, { 1920, 1080 } };
 				return Enumerable.Range(0, m.GetLength(0)).Select(i => new Resolution { width = m[i, 0], height = m[i, 1] }).ToArray();
 			}
 		}
