@@ -33,13 +33,20 @@ public static class Server
 	// die Highscorelisten nach id
 	private static readonly Dictionary<int, List<Eintrag>> Listen = new Dictionary<int, List<Eintrag>>();
 
-	// TopName;TopLink;name;link;...
+	// TopName;TopLink;name;link;... - ten game banners: more than one page holds (nine at 1920 wide)
 	private static readonly string[] Werbeliste =
 	{
 		"Top_Passage4XL.png", "http://www.maker.example/passage4xl.php",
 		"Passage4XL.png", "http://www.maker.example/passage4xl.php",
 		"Mahjong.png", "http://www.maker.example/mahjong.php",
 		"Solitaer.png", "http://www.maker.example/solitaer.php",
+		"Sudoku.png", "http://www.maker.example/sudoku.php",
+		"Memory.png", "http://www.maker.example/memory.php",
+		"Schach.png", "http://www.maker.example/schach.php",
+		"Domino.png", "http://www.maker.example/domino.php",
+		"Kreuzwort.png", "http://www.maker.example/kreuzwort.php",
+		"Murmeln.png", "http://www.maker.example/murmeln.php",
+		"Golf.png", "http://www.maker.example/golf.php",
 	};
 
 	// Datum|Titel|Text
