@@ -224,7 +224,7 @@ public class PR_Logic_Level : MonoBehaviour
 			int Temp = 0;
 			for(int y=0;y<8;y++)
 			{
-				if(Logic_Stein.Stein_Index[x,y] > 0)
+				if(Logic_Stein.Stein_Index[11-x,y] > 0) // gespiegelt wie Decodierung_Level
 				{
 					switch(y)
 					{
