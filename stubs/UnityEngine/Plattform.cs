@@ -114,7 +114,13 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Save() { File.WriteAllLines(Datei, m_Werte.Select(w => w.Key + "\t" + w.Value.Replace("\n", "\\n"))); }
+		// written over in place: a file truncated to zero and rewritten is flushed to disk by ext4
+		// (~1.5 ms), and the game saves its running game every frame
+		public static void Save()
+		{
+			byte[] b = System.Text.Encoding.UTF8.GetBytes(string.Concat(m_Werte.Select(w => w.Key + "\t" + w.Value.Replace("\n", "\\n") + "\n")));
+			using (FileStream f = new FileStream(Datei, FileMode.OpenOrCreate, FileAccess.Write)) { f.Write(b, 0, b.Length); f.SetLength(b.Length); }
+		}
 
 		public static int GetInt(string key, int standard = 0)
 		{
@@ -128,8 +134,8 @@ namespace UnityEngine
 			return m_Werte.TryGetValue(key, out w) ? w : standard;
 		}
 		// Unity keeps the value at once and writes it to disk on Save or on quit
-		public static void SetInt(string key, int wert) { m_Werte[key] = wert.ToString(); Save(); }
-		public static void SetString(string key, string wert) { m_Werte[key] = wert ?? ""; Save(); }
+		public static void SetInt(string key, int wert) { m_Werte[key] = wert.ToString(); }
+		public static void SetString(string key, string wert) { m_Werte[key] = wert ?? ""; }
 	}
 
 	public static class Debug
