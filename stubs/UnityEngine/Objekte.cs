@@ -60,7 +60,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)m_Komponenten[0]; } }
-		public bool activeSelf { get { return m_Aktiv; } }
 		public bool activeInHierarchy { get { return m_Aktiv && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
@@ -117,7 +116,7 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component { return m_Objekt.GetComponent<T>(); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform m_Eltern;
 		internal List<Transform> m_Kinder = new List<Transform>();
@@ -167,8 +166,6 @@ namespace UnityEngine
 		public void Rotate(Vector3 euler) { m_LokalRot = (m_LokalRot * Quaternion.Euler(euler)).Normiert(); }
 		public void LookAt(Vector3 ziel) { rotation = Quaternion.LookRotation(ziel - position, Vector3.up); }
 		public void LookAt(Transform ziel) { LookAt(ziel.position); }
-
-		public IEnumerator GetEnumerator() { return m_Kinder.ToList().GetEnumerator(); }
 	}
 
 	public class Behaviour : Component
