@@ -28,6 +28,21 @@ static class Ablauf
 		return Start(seed) + Befehle("wait 5", "button Demo", "button Start", "wait 1");
 	}
 
+	// the maker's servers out of reach: http_proxy points at a closed port while "was" runs
+	public static void OhneServer(Action was)
+	{
+		string proxy = Environment.GetEnvironmentVariable("http_proxy");
+		try
+		{
+			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
+			was();
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("http_proxy", proxy);
+		}
+	}
+
 	public static T Teil<T>(string objekt) where T : Component
 	{
 		return GameObject.Find(objekt).GetComponent<T>();

@@ -6,7 +6,6 @@ using Xunit;
 
 public class KopierschutzTests
 {
-	const string KeinServer = "http://127.0.0.1:9";
 
 	static string Text(int id) { return Ablauf.Teil<PR_Sprache>("GUI_Token").Text(id).Replace("\n", "\\n"); }
 
@@ -15,20 +14,6 @@ public class KopierschutzTests
 	static string Bild() { return Ablauf.Befehle("screen"); }
 
 	static string CodeEingeben(string code) { return Ablauf.Befehle("type " + code, "button " + Text(152)); }
-
-	static void OhneServer(Action was)
-	{
-		string proxy = Environment.GetEnvironmentVariable("http_proxy");
-		try
-		{
-			Environment.SetEnvironmentVariable("http_proxy", KeinServer);
-			was();
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("http_proxy", proxy);
-		}
-	}
 
 	[Fact]
 	public void AbgelehnterCodeScheitert()
@@ -58,7 +43,7 @@ public class KopierschutzTests
 		Ablauf.Befehle("button " + Text(149));
 		Assert.True(Schutz().SperrListegelesen);
 		// danach ist der Lizenzserver weg: wer ihn fragt, schreibt "Lizenzserver: <Fehler>" ins Log
-		OhneServer(() =>
+		Ablauf.OhneServer(() =>
 		{
 			string aus = CodeEingeben("P4PC-1234-5679");
 			Assert.Contains("log Lizenzserver: ", aus);
@@ -76,7 +61,7 @@ public class KopierschutzTests
 	[Fact]
 	public void OhneServerKeineCodeEingabeAberDemo()
 	{
-		OhneServer(() =>
+		Ablauf.OhneServer(() =>
 		{
 			string aus = Ablauf.Start() + Ablauf.Befehle("wait 5");
 			Assert.Contains("log Sperrliste: ", aus);

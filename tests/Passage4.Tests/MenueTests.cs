@@ -65,19 +65,13 @@ public class MenueTests
 		Assert.Contains(punkte.ToString(), bild);
 
 		Knopf(7); Knopf(7);
-		string proxy = Environment.GetEnvironmentVariable("http_proxy");
-		try
+		Ablauf.OhneServer(() =>
 		{
-			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
 			Knopf(44); Ablauf.Befehle("wait 1");
 			bild = Bild();
 			Assert.Contains(T(27), bild);
 			Assert.Contains(T(26), bild);
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("http_proxy", proxy);
-		}
+		});
 		Knopf(19);
 		Assert.Contains(T(44), Bild());
 	}

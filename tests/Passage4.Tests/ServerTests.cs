@@ -79,10 +79,8 @@ public class ServerTests
 		Highscoreliste liste = Leer(73, false);
 		Laufen(Box().FuelleListevonInetText(liste));
 		Assert.True(liste.m_funktioniert);
-		string proxy = Environment.GetEnvironmentVariable("http_proxy");
-		try
+		Ablauf.OhneServer(() =>
 		{
-			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
 			Laufen(Box().SpeichereListeinInetText(liste, "Anna", 500));
 			Assert.False(liste.m_funktioniert);
 			Assert.StartsWith("Error: ", Box().HListeText);
@@ -91,11 +89,7 @@ public class ServerTests
 			Laufen(Box().FuelleListevonInetText(liste));
 			Assert.False(liste.m_funktioniert);
 			Assert.StartsWith("Error: ", Box().HListeText);
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("http_proxy", proxy);
-		}
+		});
 		Laufen(Box().FuelleListevonInetText(liste));
 		Assert.True(liste.m_funktioniert);
 		Assert.Equal(string.Empty, liste.m_Rohtext);			// Anna ist nie angekommen
