@@ -385,7 +385,7 @@ namespace UnityEngine
 			c.m_Fertig = true;
 		}
 
-		internal static void CoroutinenBeenden(GameObject g)
+		internal static void CoroutinenBeenden()
 		{
 			foreach (Coroutine c in m_Coroutinen.Where(c => !c.m_Besitzer.gameObject.activeInHierarchy)) c.m_Fertig = true;
 		}

@@ -68,7 +68,7 @@ namespace UnityEngine
 			if (m_Aktiv == wert) return;
 			m_Aktiv = wert;
 			if (wert) Host.Aufwecken(this);
-			else Host.CoroutinenBeenden(this);
+			else Host.CoroutinenBeenden();
 		}
 		public void SetActiveRecursively(bool wert)
 		{
