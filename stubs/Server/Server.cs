@@ -9,11 +9,9 @@
 // game's own URLs stay as written. Listens on 127.0.0.1 only; what it is sent is kept in memory.
 // Start: dotnet run --project stubs/Server [-- PORT]   (PORT defaults to 8089; 0 takes a free one)
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
@@ -55,7 +53,8 @@ public static class Server
 	// gesperrte Codes, ";" getrennt und mit Hilfsfunktionen.Verschl verschluesselt ausgeliefert
 	private static readonly string[] Sperrliste = { "P4PC-0000-0000", "P4PC-1234-5678", "P4PC-9999-9999" };
 
-	private static readonly byte[] Banner = LeeresPng();
+	// die Banner: der leere Platzhalter, den das Spiel auch als Hintergrund mitbringt
+	private static readonly byte[] Banner = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Resources", "Hintergrund", "1.png"));
 
 	public static async Task<int> Main(string[] args)
 	{
@@ -110,25 +109,15 @@ public static class Server
 		(int status, string typ, byte[] daten) antwort = NichtDa();
 		if (anfrage.Length == 3 && anfrage[0] == "GET")
 		{
+			// Proxy-Anfrage: die absolute URL
 			string ziel = anfrage[1];
 			string host = string.Empty;
 			if (ziel.StartsWith("http://", StringComparison.OrdinalIgnoreCase))
 			{
-				// Proxy-Anfrage: absolute URL
 				ziel = ziel.Substring(7);
 				int s = ziel.IndexOf('/');
 				host = s < 0 ? ziel : ziel.Substring(0, s);
 				ziel = s < 0 ? "/" : ziel.Substring(s);
-			}
-			else
-			{
-				foreach (string zeile in zeilen)
-				{
-					if (zeile.StartsWith("Host:", StringComparison.OrdinalIgnoreCase))
-					{
-						host = zeile.Substring(5).Trim();
-					}
-				}
 			}
 			int p = host.IndexOf(':');
 			if (p >= 0)
@@ -314,44 +303,5 @@ public static class Server
 	private static (int, string, byte[]) NichtDa()
 	{
 		return (404, "text/plain", Encoding.UTF8.GetBytes("not found"));
-	}
-
-	// ein leeres weisses PNG, 2x2
-	private static byte[] LeeresPng()
-	{
-		MemoryStream png = new MemoryStream();
-		png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-		PngBlock(png, "IHDR", new byte[] { 0, 0, 0, 2, 0, 0, 0, 2, 8, 2, 0, 0, 0 });
-		byte[] zeilen = { 0, 255, 255, 255, 255, 255, 255, 0, 255, 255, 255, 255, 255, 255 };
-		MemoryStream gepackt = new MemoryStream();
-		using (ZLibStream zlib = new ZLibStream(gepackt, CompressionLevel.Optimal, true))
-		{
-			zlib.Write(zeilen);
-		}
-		PngBlock(png, "IDAT", gepackt.ToArray());
-		PngBlock(png, "IEND", new byte[0]);
-		return png.ToArray();
-	}
-
-	private static void PngBlock(MemoryStream png, string typ, byte[] daten)
-	{
-		byte[] zahl = new byte[4];
-		BinaryPrimitives.WriteInt32BigEndian(zahl, daten.Length);
-		png.Write(zahl);
-		byte[] block = new byte[4 + daten.Length];
-		Encoding.ASCII.GetBytes(typ).CopyTo(block, 0);
-		daten.CopyTo(block, 4);
-		png.Write(block);
-		uint crc = 0xFFFFFFFF;
-		foreach (byte b in block)
-		{
-			crc ^= b;
-			for (int k = 0; k < 8; k++)
-			{
-				crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-			}
-		}
-		BinaryPrimitives.WriteUInt32BigEndian(zahl, ~crc);
-		png.Write(zahl);
 	}
 }

@@ -13,15 +13,21 @@ public class KopierschutzTests
 
 	static string Bild() { return Ablauf.Befehle("screen"); }
 
-	static string CodeEingeben(string code) { return Ablauf.Befehle("type " + code, "button " + Text(152)); }
-
-	[Fact]
-	public void AbgelehnterCodeScheitert()
+	// start → licence screen → enter code, once the block list is read
+	static void ZurCodeEingabe()
 	{
 		Ablauf.Start();
 		Ablauf.Befehle("wait 5");
 		Ablauf.Befehle("button " + Text(149));
 		Assert.True(Schutz().SperrListegelesen);
+	}
+
+	static string CodeEingeben(string code) { return Ablauf.Befehle("type " + code, "button " + Text(152)); }
+
+	[Fact]
+	public void AbgelehnterCodeScheitert()
+	{
+		ZurCodeEingabe();
 		Assert.Contains("TextField", Bild());
 		string aus = CodeEingeben("1234-5678");
 		Assert.DoesNotContain("log Lizenzserver", aus);		// der Server hat geantwortet: nein
@@ -38,10 +44,7 @@ public class KopierschutzTests
 	[Fact]
 	public void GesperrterOderLeererCodeScheitertOhneDenServerZuFragen()
 	{
-		Ablauf.Start();
-		Ablauf.Befehle("wait 5");
-		Ablauf.Befehle("button " + Text(149));
-		Assert.True(Schutz().SperrListegelesen);
+		ZurCodeEingabe();
 		// danach ist der Lizenzserver weg: wer ihn fragt, schreibt "Lizenzserver: <Fehler>" ins Log
 		Ablauf.OhneServer(() =>
 		{

@@ -232,17 +232,11 @@ public class Highscoreliste
 		return DateTime.Now.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture);
 	}
 
-	// , und ; trennen Spalten und Zeilen; Verschl kann nur Zeichen bis 987 (drei Ziffern)
+	// , und ; trennen Spalten und Zeilen
 	private string NameSaeubern(string name)
 	{
 		if(name == null) { return string.Empty; }
-		name = name.Replace(",", string.Empty).Replace(";", string.Empty);
-		char[] zeichen = name.ToCharArray();
-		for(int i = 0; i < zeichen.Length; i++)
-		{
-			if(zeichen[i] + 12 > 999) { zeichen[i] = '?'; }
-		}
-		return new string(zeichen);
+		return name.Replace(",", string.Empty).Replace(";", string.Empty);
 	}
 
 	#endregion
@@ -297,10 +291,7 @@ public class Highscoreliste
 		float x = m_Groesse.xMin + rand;
 		float y = m_Groesse.yMin;
 
-		if(m_GUI_Token != null && m_GUI_Token.blank != null)
-		{
-			GUI.DrawTexture(new Rect(m_Groesse.xMin, m_Groesse.yMin, m_Groesse.width, zeile * (anzahl + 2)), m_GUI_Token.blank);
-		}
+		GUI.DrawTexture(new Rect(m_Groesse.xMin, m_Groesse.yMin, m_Groesse.width, zeile * (anzahl + 2)), m_GUI_Token.blank);
 
 		m_Titel.m_Fontgr = m_Fontgr;
 		m_Titel.m_Text = m_Uebertext;
