@@ -153,10 +153,10 @@ public class EditorTests
 		Ablauf.Befehle("wait 3", "set GUI_Token PR_Optionen Effekte 1", "set GUI_Token PR_Optionen SprachHilfe 1", "pick Feld[6:2]");
 		Assert.Equal("false", Lesen("FX", "AudioSource", "isPlaying"));
 		Assert.Equal("false", Lesen("Tutorial", "AudioSource", "isPlaying"));
-		// music is on, but Resources/sound holds no tracks: PR_Musik only ever gets null clips
+		// music is on: PR_Musik plays a track of the default set from Resources/sound
 		Assert.Equal("0", Lesen("GUI_Token", "PR_Optionen", "Musik"));
-		Assert.Equal("null", Lesen("Musik", "AudioSource", "clip"));
-		Assert.Equal("false", Lesen("Musik", "AudioSource", "isPlaying"));
+		Assert.Contains(Lesen("Musik", "AudioSource", "clip"), new[] { "jammin_reggae_m", "lounge_funk_m", "thefrenchquarter_m", "tribal_blues_m" });
+		Assert.Equal("true", Lesen("Musik", "AudioSource", "isPlaying"));
 	}
 
 	// a mobile build: the online check starts INetNachricht; a message date pops up once

@@ -86,6 +86,8 @@ public class MenueTests
 		Assert.Equal(o.Hintergrund, PlayerPrefs.GetInt("1", -1));
 		Assert.Equal(o.Steineset, PlayerPrefs.GetInt("2", -1));
 		Assert.Equal((o.Hintergrund + 1).ToString(), Host.Gui[0].Texture.name);
+		// the three preview stones of the chosen set
+		Assert.Equal(3, Host.Gui.Count(g => g.Kind == "DrawTexture" && g.Texture != null && g.Texture.name.StartsWith("N_")));
 
 		int animationen = o.Animationen;
 		Klick(Ohnetext(0, T(57)));
@@ -107,16 +109,17 @@ public class MenueTests
 		Ablauf.BisMenue();
 		Knopf(21); Knopf(46);
 		AudioSource musik = Ablauf.Teil<AudioSource>("Musik");
+		Assert.True(musik.isPlaying);
 		Klick(Ohnetext(0, T(5)));
 		Assert.Equal(1, Optionen().Musik);
 		Assert.Equal(1, PlayerPrefs.GetInt("6", -1));
 		Assert.Contains(T(6), Bild());
+		Assert.False(musik.isPlaying);
 		Klick(Ohnetext(0, T(6)));
 		Ablauf.Befehle("wait 4");
 		Assert.Equal(0, PlayerPrefs.GetInt("6", -1));
 		Assert.Contains(T(5), Bild());
-		// PR_Musik plays its clips from Resources/sound, which is absent: nothing plays
-		Assert.False(musik.isPlaying);
+		Assert.True(musik.isPlaying);
 
 		int effekte = Optionen().Effekte, hilfe = Optionen().SprachHilfe;
 		Klick(Ohnetext(0, T(3 + effekte)));

@@ -44,9 +44,11 @@ public class SpielTests
 	{
 		Spielen("Clear");
 		string feld = Feld(true);
+		int id = Spiel().Stein_Wert_ID;
 		Legen(feld);
 		Assert.True(Spiel().Punkte > 0);
-		Assert.StartsWith("Stein[" + feld + "] ", Objekte("Stein[" + feld + "]"));
+		// the laid stone shows its picture from Resources/Steine
+		Assert.Matches(@"^Stein\[" + feld + @"\] .* N_" + id + "\n$", Objekte("Stein[" + feld + "]"));
 		int credit = Spiel().Credit;
 		Ablauf.Befehle("pick Feld[" + Feld(false) + "]");
 		Assert.Contains("Kreuz", Objekte("Kreuz"));
