@@ -140,8 +140,10 @@ namespace UnityEngine
 		}
 		public static void EndGroup() { if (m_Bereiche.Count > 0) m_Bereiche.Pop(); }
 
+		// as Unity's: the position stays inside the content, 0 … max(0, content − view) in each axis
 		public static Vector2 BeginScrollView(Rect r, Vector2 position, Rect inhalt)
 		{
+			position = new Vector2(Math.Clamp(position.x, 0, Math.Max(0, inhalt.width - r.width)), Math.Clamp(position.y, 0, Math.Max(0, inhalt.height - r.height)));
 			Rect a = Absolut(r);
 			m_Bereiche.Push(new Rect(a.x - position.x, a.y - position.y, a.width, a.height));
 			return position;

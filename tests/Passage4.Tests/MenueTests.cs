@@ -161,11 +161,16 @@ public class MenueTests
 			Assert.Contains(T(erster[i]).Replace("\n", "\\n"), Bild());
 			if (i == 0)
 			{
+				// the up arrow at the top leaves the text where it is; the down arrow stops at its end
 				float y = Host.Gui.First(g => g.Kind == "Label").Rect.y;
-				Klick(Ohnetext(1));
-				Assert.Equal(y - 20, Host.Gui.First(g => g.Kind == "Label").Rect.y);
 				Klick(Ohnetext(0));
 				Assert.Equal(y, Host.Gui.First(g => g.Kind == "Label").Rect.y);
+				Klick(Ohnetext(1));
+				Assert.Equal(y - 20, Host.Gui.First(g => g.Kind == "Label").Rect.y);
+				for (int k = 0; k < 30; k++) Klick(Ohnetext(1));
+				// scrolled by the content's height (the label's) less the view's (the frame less 4 px above and 8 below)
+				Rect text = Host.Gui.First(g => g.Kind == "Label").Rect, rahmen = Host.Gui.First(g => g.Texture != null && g.Texture.name == "blank").Rect;
+				Assert.Equal(text.height - (rahmen.height - 12), y - text.y);
 			}
 			Knopf(7);
 			Assert.Contains(T(41), Bild());
