@@ -120,6 +120,11 @@ public static class Spieler
 			case "add":
 				Hinzufuegen(teile);
 				break;
+			case "resize":
+				// the user drags the game's window to W x H
+				Screen.SetResolution((int)Zahl(teile[0]), (int)Zahl(teile[1]), Screen.fullScreen);
+				Bilder(EingabeBilder);
+				break;
 			case "clipboard":
 				Schreiben(Host.Clipboard ?? "");
 				break;

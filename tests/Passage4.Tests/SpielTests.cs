@@ -164,17 +164,21 @@ public class SpielTests
 	public void Fenster_HochformatDrehtDasBrett()
 	{
 		Spielen("Clear");
-		string feld = Feld(true);
-		Legen(feld);
-		Screen.SetResolution(1080, 1920, false);	// the window is turned upright
-		Ablauf.Befehle("wait 1");
-		Assert.Contains("Spielbrett_Horizontal", Objekte("Spielbrett_"));
-		Assert.DoesNotContain("Spielbrett_Vertikal", Objekte("Spielbrett_"));
-		foreach (GameObject stein in Host.Objects().Where(g => g.name.StartsWith("Stein[")).ToList())
+		Legen(Feld(true));
+		// the user drags the window upright (portrait board), then back
+		foreach (bool hoch in new[] { true, false })
 		{
-			Vector3 s = stein.transform.position, f = GameObject.Find(stein.name.Replace("Stein", "Feld")).transform.position;
-			Assert.Equal((f.x, f.z), (s.x, s.z));
+			Ablauf.Befehle(hoch ? "resize 800 1280" : "resize 1280 800");
+			Assert.Matches("^Spielbrett_" + (hoch ? "Horizontal" : "Vertikal") + " [^\n]*\n$", Objekte("Spielbrett_"));
+			foreach (GameObject stein in Host.Objects().Where(g => g.name.StartsWith("Stein[")).ToList())
+			{
+				Vector3 s = stein.transform.position, f = GameObject.Find(stein.name.Replace("Stein", "Feld")).transform.position;
+				Assert.Equal((f.x, f.z), (s.x, s.z));
+			}
+			Assert.StartsWith(hoch ? "MainCamera 6.60 " : "MainCamera 8.30 ", Objekte("MainCamera"));
 		}
-		Assert.StartsWith("MainCamera 6.60 ", Objekte("MainCamera"));
+		int punkte = Spiel().Punkte;
+		Legen(Feld(true));
+		Assert.True(Spiel().Punkte > punkte);
 	}
 }
