@@ -59,6 +59,13 @@ public class EditorTests
 		Ablauf.Befehle("set Logic_Token PR_Logic_Spiel Stein_Wert_ID 73", "pick Stein[1:1]", "wait 3");
 		Assert.Equal("Editor", Lesen("Logic_Token", "PR_Logic_Spiel", "Modus"));
 		Assert.Contains(Zeilen("screen"), z => z.EndsWith(" Edit"));
+
+		Ablauf.Befehle("button V:");
+		Assert.Contains(Zeilen("screen"), z => z.EndsWith(" M:0"));			// the level marked for moving
+		Ablauf.Befehle("button Edit", "key Escape");						// Escape leaves edit mode, not the editor
+		Assert.Contains(Zeilen("screen"), z => z.EndsWith(" Edit"));
+		Ablauf.Befehle("key Escape");
+		Assert.Equal("1", Lesen("GUI_Token", "PR_Menu_GUI", "Menu_Screen_ID"));
 	}
 
 	[Fact]
@@ -86,6 +93,8 @@ public class EditorTests
 			{
 				Vector3 ort = Ort(Zeilen("objects " + unterwegs)[0]);
 				Assert.Contains(Zeilen("objects " + ziel), z => Vector3.Distance(Ort(z), ort) < 0.6f);
+				Ablauf.Befehle("wait 1");
+				Assert.EndsWith("hidden", Zeilen("objects " + unterwegs)[0]);		// and stays hidden
 				return;
 			}
 			Ablauf.Befehle("wait 2");
@@ -101,6 +110,7 @@ public class EditorTests
 		ZiehtZumZielUndVerschwindet("Fisch_", "Ziel_Fisch");
 		Ablauf.Befehle("set GUI_Token PR_Optionen Hintergrund 0");
 		ZiehtZumZielUndVerschwindet("Schmetterling", "Ziel_Schmetterling");
+		ZiehtZumZielUndVerschwindet("Tiger", "Ziel_Tiger");
 
 		Ablauf.Befehle("set GUI_Token PR_Optionen Hintergrund 5", "wait 1");
 		string vorher = Zeilen("objects Hase_Modell")[0];
@@ -108,6 +118,7 @@ public class EditorTests
 		string nachher = Zeilen("objects Hase_Modell")[0];
 		Assert.DoesNotContain("hidden", nachher);
 		Assert.True(Vector3.Distance(Ort(vorher), Ort(nachher)) > 2);
+		ZiehtZumZielUndVerschwindet("Hase", "Ziel_Hase");
 	}
 
 	[Fact]

@@ -163,6 +163,8 @@ public class MenueTests
 			{
 				// the up arrow at the top leaves the text where it is; the down arrow stops at its end
 				float y = Host.Gui.First(g => g.Kind == "Label").Rect.y;
+				Rect bild = Host.Gui.First(g => g.Texture != null && g.Texture.name == "Anleitung1").Rect;
+				Assert.Equal(y, bild.y + bild.height);							// the picture stands right above the text
 				Klick(Ohnetext(0));
 				Assert.Equal(y, Host.Gui.First(g => g.Kind == "Label").Rect.y);
 				Klick(Ohnetext(1));

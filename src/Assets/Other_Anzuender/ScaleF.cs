@@ -47,6 +47,7 @@ public class ScaleF : MonoBehaviour {
 			brennt = false;
 			Brennzeit = 0;
 			scale = 0;
+			richtung = 0;
 
 			UpdateScale();
 			Feuer.transform.position -= new Vector3(0,100,0);
@@ -54,7 +55,6 @@ public class ScaleF : MonoBehaviour {
 	}
 	// Update is called once per frame 
 	void Update () { 
-		Brennzeit+= Time.deltaTime;
 		if (brennt)
 		{
 			Brennzeit += Time.deltaTime;

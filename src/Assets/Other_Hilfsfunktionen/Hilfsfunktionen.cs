@@ -57,9 +57,9 @@ public static class Hilfsfunktionen
 					else if (Text.Length == 7 + zusatzzeichen) { GTZText = Text.Substring(0, 1) + "." + Text.Substring(1, 3) + "." + Right(Text, 3 + zusatzzeichen); }
 					else if (Text.Length == 8 + zusatzzeichen) { GTZText = Text.Substring(0, 2) + "." + Text.Substring(2, 3) + "." + Right(Text, 3 + zusatzzeichen); }
 					else if (Text.Length == 9 + zusatzzeichen) { GTZText = Text.Substring(0, 3) + "." + Text.Substring(3, 3) + "." + Right(Text, 3 + zusatzzeichen); }
-					else if (Text.Length == 10 + zusatzzeichen) { GTZText = Text.Substring(0, 1) + "." + Text.Substring(1, 3) + "." + Text.Substring(3, 3) + "." + Right(Text, 3 + zusatzzeichen); }
-					else if (Text.Length == 11 + zusatzzeichen) { GTZText = Text.Substring(0, 2) + "." + Text.Substring(2, 3) + "." + Text.Substring(4, 3) + "." + Right(Text, 3 + zusatzzeichen); }
-					else if (Text.Length == 12 + zusatzzeichen) { GTZText = Text.Substring(0, 3) + "." + Text.Substring(3, 3) + "." + Text.Substring(5, 3) + "." + Right(Text, 3 + zusatzzeichen); }
+					else if (Text.Length == 10 + zusatzzeichen) { GTZText = Text.Substring(0, 1) + "." + Text.Substring(1, 3) + "." + Text.Substring(4, 3) + "." + Right(Text, 3 + zusatzzeichen); }
+					else if (Text.Length == 11 + zusatzzeichen) { GTZText = Text.Substring(0, 2) + "." + Text.Substring(2, 3) + "." + Text.Substring(5, 3) + "." + Right(Text, 3 + zusatzzeichen); }
+					else if (Text.Length == 12 + zusatzzeichen) { GTZText = Text.Substring(0, 3) + "." + Text.Substring(3, 3) + "." + Text.Substring(6, 3) + "." + Right(Text, 3 + zusatzzeichen); }
 					else { GTZText = Text; }
 			}
 			else
@@ -70,9 +70,9 @@ public static class Hilfsfunktionen
 					else if (Text.Length == 8 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 1) + "." + Text.Substring(2, 3) + "." + Right(Text, 3 + zusatzzeichen); }
 					else if (Text.Length == 9 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 2) + "." + Text.Substring(3, 3) + "." + Right(Text, 3 + zusatzzeichen); }
 					else if (Text.Length == 10 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 3) + "." + Text.Substring(4, 3) + "." + Right(Text, 3 + zusatzzeichen); }
-					else if (Text.Length == 11 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 1) + "." + Text.Substring(2, 3) + "." + Text.Substring(4, 3) + "." + Right(Text, 3 + zusatzzeichen); }
-					else if (Text.Length == 12 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 2) + "." + Text.Substring(3, 3) + "." + Text.Substring(5, 3) + "." + Right(Text, 3 + zusatzzeichen); }
-					else if (Text.Length == 13 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 3) + "." + Text.Substring(4, 3) + "." + Text.Substring(6, 3) + "." + Right(Text, 3 + zusatzzeichen); }
+					else if (Text.Length == 11 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 1) + "." + Text.Substring(2, 3) + "." + Text.Substring(5, 3) + "." + Right(Text, 3 + zusatzzeichen); }
+					else if (Text.Length == 12 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 2) + "." + Text.Substring(3, 3) + "." + Text.Substring(6, 3) + "." + Right(Text, 3 + zusatzzeichen); }
+					else if (Text.Length == 13 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 3) + "." + Text.Substring(4, 3) + "." + Text.Substring(7, 3) + "." + Right(Text, 3 + zusatzzeichen); }
 					else { GTZText = Text; }
 			}
 		}
@@ -88,9 +88,9 @@ public static class Hilfsfunktionen
 				else if (Text.Length == 10 + zusatzzeichen) { GTZText = Text.Substring(0, 1) + "." + Text.Substring(1, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
 				else if (Text.Length == 11 + zusatzzeichen) { GTZText = Text.Substring(0, 2) + "." + Text.Substring(2, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
 				else if (Text.Length == 12 + zusatzzeichen) { GTZText = Text.Substring(0, 3) + "." + Text.Substring(3, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
-				else if (Text.Length == 13 + zusatzzeichen) { GTZText = Text.Substring(0, 1) + "." + Text.Substring(1, 3) + "." + Text.Substring(3, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
-				else if (Text.Length == 14 + zusatzzeichen) { GTZText = Text.Substring(0, 2) + "." + Text.Substring(2, 3) + "." + Text.Substring(4, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
-				else if (Text.Length == 15 + zusatzzeichen) { GTZText = Text.Substring(0, 3) + "." + Text.Substring(3, 3) + "." + Text.Substring(5, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
+				else if (Text.Length == 13 + zusatzzeichen) { GTZText = Text.Substring(0, 1) + "." + Text.Substring(1, 3) + "." + Text.Substring(4, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
+				else if (Text.Length == 14 + zusatzzeichen) { GTZText = Text.Substring(0, 2) + "." + Text.Substring(2, 3) + "." + Text.Substring(5, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
+				else if (Text.Length == 15 + zusatzzeichen) { GTZText = Text.Substring(0, 3) + "." + Text.Substring(3, 3) + "." + Text.Substring(6, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
 				else { GTZText = Text; }
 			}
 			else
@@ -99,11 +99,11 @@ public static class Hilfsfunktionen
 				else if (Text.Length == 9 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 2) + "." + Right(Text, 3 + zusatzzeichen + 3); }
 				else if (Text.Length == 10 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
 				else if (Text.Length == 11 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 1) + "." + Text.Substring(2, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
-				else if (Text.Length == 12 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 2) + "." + Text.Substring(4, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
+				else if (Text.Length == 12 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 2) + "." + Text.Substring(3, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
 				else if (Text.Length == 13 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 3) + "." + Text.Substring(4, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
-				else if (Text.Length == 14 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 1) + "." + Text.Substring(2, 3) + "." + Text.Substring(4, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
-				else if (Text.Length == 15 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 2) + "." + Text.Substring(3, 3) + "." + Text.Substring(5, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
-				else if (Text.Length == 16 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 3) + "." + Text.Substring(4, 3) + "." + Text.Substring(6, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
+				else if (Text.Length == 14 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 1) + "." + Text.Substring(2, 3) + "." + Text.Substring(5, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
+				else if (Text.Length == 15 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 2) + "." + Text.Substring(3, 3) + "." + Text.Substring(6, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
+				else if (Text.Length == 16 + zusatzzeichen) { GTZText = "-" + Text.Substring(1, 3) + "." + Text.Substring(4, 3) + "." + Text.Substring(7, 3) + "." + Right(Text, 3 + zusatzzeichen + 3); }
 				else { GTZText = Text; }
 			}
 		}

@@ -63,7 +63,7 @@ public class PR_Hase : MonoBehaviour {
 
     void Update()
     {
-		if (pr_Optionen.Animationen == 0 || pr_Optionen.Hintergrund != 5){
+		if (pr_Optionen.Animationen == 0 || pr_Optionen.Hintergrund != 5 || Phase == 8){
 			if (Hase.GetComponent<Renderer>().enabled == true) {
 				Hase.GetComponent<Renderer>().enabled = false;
 			}
@@ -126,6 +126,7 @@ public class PR_Hase : MonoBehaviour {
 	            if (Vector3.Distance(myTransform.position, ZielObjekt.transform.position) < 0.5)
 	            {
 	                Hase.GetComponent<Renderer>().enabled = false;
+	                Phase = 8; // am Ziel: versteckt bis zum naechsten Lauf
 	            }									
 				break;
 			

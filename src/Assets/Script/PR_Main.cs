@@ -4,8 +4,8 @@ using UnityEngine;
 public class PR_Main : MonoBehaviour
 {
 
-    private int Screen_Width = Screen.width;
-    private int Screen_Height = Screen.height;
+    private int Screen_Width;
+    private int Screen_Height;
 	public bool Start;
 	
 	public GameObject Main_Camera;
@@ -18,6 +18,8 @@ public class PR_Main : MonoBehaviour
 
     void Awake()
     {
+        Screen_Width = Screen.width;
+        Screen_Height = Screen.height;
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         if (PR_Settings.Premium == 2)

@@ -55,7 +55,7 @@ public class PR_ScrollLabel
 		scrollPosition = GUI.BeginScrollView(nteBounds, scrollPosition, scrollViewRect);
 		if (m_Bild != null)
 		{
-			GUI.DrawTexture(new Rect(m_Groesse.width/2 - m_Bildhohe/2 , m_Groesse.yMin, m_Bildhohe, m_Bildhohe), m_Bild);
+			GUI.DrawTexture(new Rect(m_Groesse.width/2 - m_Bildhohe/2 , m_InnerGroesse.yMin, m_Bildhohe, m_Bildhohe), m_Bild);
 		}
 		if (dLabel != null)
 		{

@@ -118,7 +118,7 @@ public class PR_SelektFeld
 				{
 					if (m_Wert < m_MinWert)
 					{
-						m_Wert = m_MaxWert;
+						m_Wert = m_MaxWert >= 0 ? m_MaxWert : m_MinWert;
 					}
 					if (m_Wert > m_MaxWert && m_MaxWert >= 0)
 					{
@@ -202,7 +202,7 @@ public class PR_SelektFeld
 					m_Wert = 0;
 				}
 				wert = m_Text[m_Wert];
-				if (wert == "leer" && m_Wert > 0)
+				if (wert == "leer" + m_Wert && m_Wert > 0)
 				{
 					m_Wert--;
 				}

@@ -64,7 +64,7 @@ public class PR_Tiger : MonoBehaviour {
     void Update()
     {
 
-		if (pr_Optionen.Animationen == 0 || pr_Optionen.Hintergrund != 0){
+		if (pr_Optionen.Animationen == 0 || pr_Optionen.Hintergrund != 0 || Phase == 8){
 			if (Tiger.GetComponent<Renderer>().enabled == true) {
 				Tiger.GetComponent<Renderer>().enabled = false;
 			}
@@ -129,6 +129,7 @@ public class PR_Tiger : MonoBehaviour {
 	            if (Vector3.Distance(myTransform.position, ZielObjekt.transform.position) < 0.5)
 	            {
 	                Tiger.GetComponent<Renderer>().enabled = false;
+	                Phase = 8; // am Ziel: versteckt bis zum naechsten Lauf
 	            }									
 				break;
 			

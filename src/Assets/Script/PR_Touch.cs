@@ -99,12 +99,12 @@ public class PR_Touch
 			if (Dir_Change_X > 0)
 			{
 				Art = 1;
-				Speed = Delta_X;
+				Speed = Delta_Y;
 			}
 			else 
 			{
 				Art = 2;
-				Speed = Delta_X;
+				Speed = Delta_Y;
 			}
 		}
 			 

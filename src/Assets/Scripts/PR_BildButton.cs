@@ -48,6 +48,7 @@ public class PR_BildButton {
 			
 			if(m_Bild_h == null)
 			{
+				GUI.skin.button.active.background = m_Bild;
 				GUI.skin.button.hover.background = m_Bild;
 				GUI.skin.button.onFocused.background = m_Bild;	
 			}

@@ -304,6 +304,7 @@ public class ResSplash : MonoBehaviour {
 		myRes=new string[nn];
 		myResReso=new Resolution[nn];
 		int xy=0;
+		selRes=-1;
 		for(int nx=0;nx<resoX.Length;nx++)
 		{
 			if(resoX[nx].width>=800 && resoX[nx].height>=600)

@@ -121,7 +121,7 @@ public class Werbung : MonoBehaviour
 		string[] zeilen = new string[100];
 		zeilen = WebText.Split(TrennenPunkt);
 		TopWerbungName = zeilen[0];
-		TopWerbungLink = zeilen[1];
+		TopWerbungLink = zeilen.Length > 1 ? zeilen[1] : TopWerbungLink;
 		
 		// zuerst in Spielebannertext packen
 		int nr = 0;

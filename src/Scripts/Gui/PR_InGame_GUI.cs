@@ -265,7 +265,7 @@ public class PR_InGame_GUI : MonoBehaviour
     {
         if (!H_eingetragen)
         {
-            if (Input.GetKeyDown(KeyCode.Escape)) { zumMenu(); }
+            if (Input.GetKeyDown(KeyCode.Escape)) { zumMenu(); return true; }
         }
 
         if (!H_geprueft)
@@ -583,7 +583,7 @@ public class PR_InGame_GUI : MonoBehaviour
         PR_BildButton Verschieben = new PR_BildButton();
         Verschieben.m_Bild = GUI_Token.Icon[12];
         Verschieben.m_Groesse = new Rect(Screen.width / 2 + GUI_Token.GGO / 2f * GUI_Token.GU, 0, Trenner / 2f, GUI_Token.GGO * GUI_Token.GU);
-        Verschieben.m_Text = "V: ";
+        Verschieben.m_Text = Logic_Level.Verschieben ? "M:" + Logic_Level.Verschieben_ID : "V: ";
 
         PR_BildButton Menu_Botton = new PR_BildButton();
         Menu_Botton.m_Bild = GUI_Token.Icon[12];
@@ -691,7 +691,7 @@ public class PR_InGame_GUI : MonoBehaviour
                 }
             }
 
-            if (Menu_Botton.Paint() || Input.GetKeyUp(KeyCode.Escape))
+            if (Menu_Botton.Paint() || Input.GetKeyDown(KeyCode.Escape))
             {
                 // Zurück zum Menu 
                 Menu_GUI.zum_Menu(1);

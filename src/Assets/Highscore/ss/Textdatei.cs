@@ -67,7 +67,7 @@ class TextDatei
 		
 		if (File.Exists(sFilename))                            // wenn Datei existiert
 		{
-			StreamReader sr = new StreamReader(sFilename, Encoding.Default);
+			StreamReader sr = new StreamReader(sFilename, Encoding.UTF8);
 			sZeilen = sr.ReadToEnd();
 			sr.Close();
 		}

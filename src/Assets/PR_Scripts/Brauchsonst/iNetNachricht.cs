@@ -57,7 +57,7 @@ public class INetNachricht : MonoBehaviour {
 			else
 			{
                 spalten = temp.Split("|"[0]);
-				if(spalten.Length <= 1)
+				if(spalten.Length <= 2)
 				{
 					NeueNachricht = false;
 				}

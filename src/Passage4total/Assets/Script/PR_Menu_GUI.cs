@@ -261,7 +261,7 @@ public class PR_Menu_GUI : MonoBehaviour
             {
                 return;
             }
-            if (this.Logic_Spiel.Spielphase == 8 || this.Logic_Spiel.Spielphase == 9 || (this.Logic_Spiel.Spielphase == 0 && this.Menu_Screen_ID > 11))
+            if (this.Logic_Spiel.Spielphase == 8 || this.Logic_Spiel.Spielphase == 9 || (this.Logic_Spiel.Spielphase == 0 && this.Menu_Screen_ID > 11) || (this.Menu_Screen_ID == 99 && this.Logic_Spiel.Modus == "Editor"))
             {
                 return;
             }
@@ -779,7 +779,7 @@ public class PR_Menu_GUI : MonoBehaviour
             this.Menu_Start();
             this.Token = true;
         }
-        if (Screen.width != this.altWidth || Screen.height < this.altHeight)
+        if (Screen.width != this.altWidth || Screen.height != this.altHeight)
         {
             this.altWidth = Screen.width;
             this.altHeight = Screen.height;
@@ -961,7 +961,7 @@ public class PR_Menu_GUI : MonoBehaviour
                         this.Menu_Screen_ID = 9;
                         break;
                     case 4:
-                        if (PR_Settings.PC_Demo && this.Pop_Up_Nr == 0)
+                        if ((PR_Settings.PC_Demo || !PR_Settings.PC) && this.Pop_Up_Nr == 0)
                         {
                             if (!this.werbung.fertig)
                             {
