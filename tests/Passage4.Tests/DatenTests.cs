@@ -1,4 +1,4 @@
-// Issue 5: the data the jobs load - the seven language texts and the Clear levels.
+// The data the jobs load - the seven language texts and the Clear levels.
 using System;
 using System.Linq;
 using System.Numerics;

@@ -1,4 +1,4 @@
-// Issue 3: the local Highscoreliste - rank, insert, save to the PlayerPrefs, load again.
+// The local Highscoreliste - rank, insert, save to the PlayerPrefs, load again.
 using System.Linq;
 using UnityEngine;
 using Xunit;

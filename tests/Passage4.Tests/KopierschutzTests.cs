@@ -1,4 +1,4 @@
-// Issue 4: Kopierschutz behind the licence screen of ResSplash - codes, block list, no server.
+// Kopierschutz behind the licence screen of ResSplash - codes, block list, no server.
 using System;
 using System.IO;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Issue 9: the menus and online jobs of JOBS.md (9 viewing/resetting lists, 10-15), played through
+// The menus and online jobs of JOBS.md (9 viewing/resetting lists, 10-15), played through
 // the player stand-in. The online cases need the server stand-in: .ci/run starts it and points
 // http_proxy at it; by hand: `dotnet run --project stubs/Server -- 8089 &` and
 // `http_proxy=http://127.0.0.1:8089 dotnet test tests/Passage4.Tests`.

@@ -1,4 +1,4 @@
-// Issue 7: online highscores through Highscoreelement and the server (needs the server stand-in
+// Online highscores through Highscoreelement and the server (needs the server stand-in
 // behind http_proxy, as .ci/run starts it).
 using System;
 using System.Collections;

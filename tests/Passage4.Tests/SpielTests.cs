@@ -1,4 +1,4 @@
-// Issue 8: playing the three modes end to end (JOBS.md 5-9, 20, 21) through the player stand-in,
+// Playing the three modes end to end (JOBS.md 5-9, 20, 21) through the player stand-in,
 // with seed 1. State is only written to set up a situation (a full row, an almost empty pool,
 // credit, points, a special stone) - the inspector could do the same.
 using System.Linq;
