@@ -89,22 +89,22 @@ public class PR_Menu_GUI : MonoBehaviour
         this.altHeight = 0;
         this.Spielf = GameObject.Find("Spielbrett");
         this.dHintergrund = GameObject.Find("Hintergrund");
-        PR_Main pR_Main = (PR_Main)GameObject.Find("_Main").GetComponent("PR_Main");
-        this.Logic_Spiel = (PR_Logic_Spiel)pR_Main.Logic_Token.GetComponent("PR_Logic_Spiel");
-        this.GUI_Token = (PR_GUI_Token)pR_Main.GUI_Token.GetComponent("PR_GUI_Token");
-        this.GameObjekt_Token = (PR_GameObjekt_Token)pR_Main.GameObjekt_Token.GetComponent("PR_GameObjekt_Token");
-        this.Logic_Level = (PR_Logic_Level)pR_Main.Logic_Token.GetComponent("PR_Logic_Level");
-        this.Logic_Speichern = (PR_Logic_Speichern)pR_Main.Logic_Token.GetComponent("PR_Logic_Speichern");
+        PR_Main pr_Main = (PR_Main)GameObject.Find("_Main").GetComponent("PR_Main");
+        this.Logic_Spiel = (PR_Logic_Spiel)pr_Main.Logic_Token.GetComponent("PR_Logic_Spiel");
+        this.GUI_Token = (PR_GUI_Token)pr_Main.GUI_Token.GetComponent("PR_GUI_Token");
+        this.GameObjekt_Token = (PR_GameObjekt_Token)pr_Main.GameObjekt_Token.GetComponent("PR_GameObjekt_Token");
+        this.Logic_Level = (PR_Logic_Level)pr_Main.Logic_Token.GetComponent("PR_Logic_Level");
+        this.Logic_Speichern = (PR_Logic_Speichern)pr_Main.Logic_Token.GetComponent("PR_Logic_Speichern");
         this.pr_Optionen = (PR_Optionen)this.GUI_Token.GetComponent("PR_Optionen");
         this.pr_performance = (Performance)this.GUI_Token.GetComponent("Performance");
         this.werbung = (Werbung)GameObject.Find("WerbeBox").GetComponent("Werbung");
         if (PR_Settings.PC)
         {
-            this.Nach = (INetNachricht)null;
+            this.Nach = null;
         }
         else
         {
-            this.Nach = (INetNachricht)pR_Main.GetComponent("INetNachricht");
+            this.Nach = (INetNachricht)pr_Main.GetComponent("INetNachricht");
         }
         this.pr_Musik = (PR_Musik)GameObject.Find("Musik").GetComponent("PR_Musik");
         this.pr_Sprache = (PR_Sprache)base.GetComponent("PR_Sprache");
@@ -140,8 +140,7 @@ public class PR_Menu_GUI : MonoBehaviour
             this.pr_Optionen.Hintergrund = 1;
         }
         this.THintergrund = this.pr_Optionen.Hintergrund;
-        string str = (this.THintergrund + 1).ToString();
-        this.BG = (Texture2D)Resources.Load("Hintergrund/" + str);
+        this.BG = (Texture2D)Resources.Load("Hintergrund/" + (this.THintergrund + 1).ToString());
         this.pr_Musik.StarteSound(this.THintergrund);
         this.pr_FX.StartFX();
         this.pr_Tutorial.StartTutorial();
@@ -663,109 +662,108 @@ public class PR_Menu_GUI : MonoBehaviour
     }
     private void GUIGroessen()
     {
-        float num = 0f;
-        int num2 = 0;
-        int num3 = 0;
-        int num4 = 0;
-        this.GetAufloesungMase(ref num2, ref num3, ref num4);
-        float num5 = (float)num2 / 2.5f;
-        this.VersionLabel.m_Groesse = new Rect((float)Screen.width - num5, (float)(Screen.height - 30), num5 - num5 / 10f, 30f);
+        float y = 0f;
+        int breite = 0;
+        int hoehe = 0;
+        int abstand = 0;
+        this.GetAufloesungMase(ref breite, ref hoehe, ref abstand);
+        float labelBreite = breite / 2.5f;
+        this.VersionLabel.m_Groesse = new Rect(Screen.width - labelBreite, Screen.height - 30, labelBreite - labelBreite / 10f, 30f);
         this.VersionLabel.m_Alligment = 3;
-        num = (float)num4;
-        this.GameButton[0].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
-        num += (float)(num3 + num4);
+        y = abstand;
+        this.GameButton[0].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
+        y += hoehe + abstand;
         if (this.Clear_Ausgefahren)
         {
-            num += (float)(num3 * 2 + num4);
+            y += hoehe * 2 + abstand;
         }
-        this.GameButton[1].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
+        this.GameButton[1].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
         if (this.Continue_Ausgefahren)
         {
-            num += (float)(num3 * 2 + num4);
+            y += hoehe * 2 + abstand;
         }
-        num += (float)(num3 + num4);
-        this.GameButton[2].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
+        y += hoehe + abstand;
+        this.GameButton[2].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
         if (this.Classic_Ausgefahren)
         {
-            num += (float)(num3 * 2 + num4);
+            y += hoehe * 2 + abstand;
         }
-        float num6 = this.GameButton[0].m_Groesse.height;
-        float num7 = this.GameButton[0].m_Groesse.height / 4f;
-        this.HButton[0].m_Groesse = new Rect(this.GameButton[0].m_Groesse.xMax - num6, this.GameButton[0].m_Groesse.yMin + num7, num6 - num7 * 2f, num6 - num7 * 2f);
-        this.HButton[1].m_Groesse = new Rect(this.GameButton[1].m_Groesse.xMax - num6, this.GameButton[1].m_Groesse.yMin + num7, num6 - num7 * 2f, num6 - num7 * 2f);
-        this.HButton[2].m_Groesse = new Rect(this.GameButton[2].m_Groesse.xMax - num6, this.GameButton[2].m_Groesse.yMin + num7, num6 - num7 * 2f, num6 - num7 * 2f);
-        num += (float)(num3 + num4);
+        float knopfHoehe = this.GameButton[0].m_Groesse.height;
+        float rand = this.GameButton[0].m_Groesse.height / 4f;
+        this.HButton[0].m_Groesse = new Rect(this.GameButton[0].m_Groesse.xMax - knopfHoehe, this.GameButton[0].m_Groesse.yMin + rand, knopfHoehe - rand * 2f, knopfHoehe - rand * 2f);
+        this.HButton[1].m_Groesse = new Rect(this.GameButton[1].m_Groesse.xMax - knopfHoehe, this.GameButton[1].m_Groesse.yMin + rand, knopfHoehe - rand * 2f, knopfHoehe - rand * 2f);
+        this.HButton[2].m_Groesse = new Rect(this.GameButton[2].m_Groesse.xMax - knopfHoehe, this.GameButton[2].m_Groesse.yMin + rand, knopfHoehe - rand * 2f, knopfHoehe - rand * 2f);
+        y += hoehe + abstand;
         if (this.Letzer_Spiel != new Vector2(-1f, -1f))
         {
             this.GameButton[3].m_klein = true;
-            this.GameButton[3].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)(num2 / 2), (float)num3);
+            this.GameButton[3].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite / 2, hoehe);
             this.GameButton[4].m_klein = true;
-            this.GameButton[4].m_Groesse = new Rect((float)(Screen.width / 2), num, (float)(num2 / 2), (float)num3);
+            this.GameButton[4].m_Groesse = new Rect(Screen.width / 2, y, breite / 2, hoehe);
         }
         else
         {
             this.GameButton[4].m_klein = false;
-            this.GameButton[4].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
+            this.GameButton[4].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
         }
-        int num8 = 6;
-        num = (float)num4;
-        for (int i = 0; i < num8; i++)
+        y = abstand;
+        for (int i = 0; i < this.TitelButton.Length; i++)
         {
             this.TitelButton[i].m_klein = false;
-            this.TitelButton[i].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
-            this.SFeld[i].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
-            num += (float)(num3 + num4);
+            this.TitelButton[i].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
+            this.SFeld[i].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
+            y += hoehe + abstand;
         }
         if (this.Menu_Screen_ID >= 9)
         {
-            num = (float)num4;
-            this.H_GameButton[0].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
-            num += (float)(num3 + num4);
+            y = abstand;
+            this.H_GameButton[0].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
+            y += hoehe + abstand;
             if (this.H_Clear_Ausgefahren)
             {
-                num += (float)(num3 * 2 + num4);
+                y += hoehe * 2 + abstand;
             }
-            this.H_GameButton[1].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
+            this.H_GameButton[1].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
             if (this.H_Continue_Ausgefahren)
             {
-                num += (float)(num3 * 2 + num4);
+                y += hoehe * 2 + abstand;
             }
-            num += (float)(num3 + num4);
-            this.H_GameButton[2].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
+            y += hoehe + abstand;
+            this.H_GameButton[2].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
             if (this.H_Classic_Ausgefahren)
             {
-                num += (float)(num3 * 2 + num4);
+                y += hoehe * 2 + abstand;
             }
-            num += (float)(num3 + num4);
+            y += hoehe + abstand;
             this.GameButton[4].m_klein = false;
-            this.GameButton[4].m_Groesse = new Rect((float)(Screen.width / 2 - num2 / 2), num, (float)num2, (float)num3);
+            this.GameButton[4].m_Groesse = new Rect(Screen.width / 2 - breite / 2, y, breite, hoehe);
         }
     }
     private void GUISpielWahlGr(int Modus_ID)
     {
-        int num = 0;
-        int num2 = 0;
-        int num3 = 0;
-        this.GetAufloesungMase(ref num, ref num2, ref num3);
-        if (num < 200)
+        int breite = 0;
+        int hoehe = 0;
+        int abstand = 0;
+        this.GetAufloesungMase(ref breite, ref hoehe, ref abstand);
+        if (breite < 200)
         {
-            num = 200;
+            breite = 200;
         }
         switch (Modus_ID)
         {
             case 0:
-                this.Fenster_Pos = new Rect((float)(Screen.width / 2 - num / 2), (float)(num2 + num3), (float)num, (float)(num2 * 2));
+                this.Fenster_Pos = new Rect(Screen.width / 2 - breite / 2, hoehe + abstand, breite, hoehe * 2);
                 break;
             case 2:
-                this.Fenster_Pos = new Rect((float)(Screen.width / 2 - num / 2), (float)(num2 * 3 + num3 * 3), (float)num, (float)(num2 * 2));
+                this.Fenster_Pos = new Rect(Screen.width / 2 - breite / 2, hoehe * 3 + abstand * 3, breite, hoehe * 2);
                 break;
             case 3:
-                this.Fenster_Pos = new Rect((float)(Screen.width / 2 - num / 2), (float)(num2 * 2 + num3 * 2), (float)num, (float)(num2 * 2));
+                this.Fenster_Pos = new Rect(Screen.width / 2 - breite / 2, hoehe * 2 + abstand * 2, breite, hoehe * 2);
                 break;
         }
         for (int i = 0; i < 3; i++)
         {
-            Rect m_Groesse = new Rect(this.Fenster_Pos.x + (float)(num / 20), this.Fenster_Pos.y + (float)i * this.Fenster_Pos.height / 3.2f + (float)i * (this.Fenster_Pos.height * 0.03f), (float)(num - num / 10), this.Fenster_Pos.height / 3.2f);
+            Rect m_Groesse = new Rect(this.Fenster_Pos.x + breite / 20, this.Fenster_Pos.y + i * this.Fenster_Pos.height / 3.2f + i * (this.Fenster_Pos.height * 0.03f), breite - breite / 10, this.Fenster_Pos.height / 3.2f);
             this.Go[i].m_klein = true;
             this.Go[i].m_Groesse = m_Groesse;
             this.Go[i].m_Alligment = 2;
@@ -793,13 +791,13 @@ public class PR_Menu_GUI : MonoBehaviour
                 GUI.DrawTexture(new Rect(
                     0f,
                     0f,
-                    (float)Screen.width,
-                    (float)Screen.height), this.BG, ScaleMode.ScaleAndCrop);
+                    Screen.width,
+                    Screen.height), this.BG, ScaleMode.ScaleAndCrop);
             }
             if (this.Laden)
             {
                 this.BHohe = (int)this.TitelButton[0].m_Groesse.height;
-                this.Webbutton.m_Groesse = new Rect(this.TitelButton[0].m_Groesse.left, 5f, this.TitelButton[0].m_Groesse.width, (float)this.BHohe);
+                this.Webbutton.m_Groesse = new Rect(this.TitelButton[0].m_Groesse.left, 5f, this.TitelButton[0].m_Groesse.width, this.BHohe);
                 this.Webbutton.m_Text = this.pr_Sprache.Text(7);
                 this.WebLabel.m_Fontgr = this.Webbutton.m_Fontgr;
                 this.WebLabel.m_Groesse = this.Webbutton.m_Groesse;
@@ -871,35 +869,35 @@ public class PR_Menu_GUI : MonoBehaviour
     }
     private void Modus_Laden(int Modus_ID, int Stufe)
     {
-        string text = string.Empty;
+        string modus = string.Empty;
         switch (Modus_ID)
         {
             case 0:
-                text = "Clear";
+                modus = "Clear";
                 if (!this.Logic_Spiel.Level_Test)
                 {
                     this.Logic_Spiel.Level_Wert_ID = 0;
                 }
                 break;
             case 1:
-                text = "Editor";
+                modus = "Editor";
                 break;
             case 2:
-                text = "Classic";
+                modus = "Classic";
                 break;
             case 3:
-                text = "Continue";
+                modus = "Continue";
                 break;
         }
         this.Logic_Spiel.ZeitwurdeGaladen = false;
-        this.Logic_Speichern.Speicherstaende_Laden(text);
-        this.Logic_Spiel.Modus = text;
+        this.Logic_Speichern.Speicherstaende_Laden(modus);
+        this.Logic_Spiel.Modus = modus;
         this.Logic_Spiel.Modus_ID = Modus_ID;
         this.Logic_Spiel.Schwierigkeitsstufe = Stufe;
         if (this.Logic_Speichern.Speicherstand_Aufbau[Stufe] != string.Empty && !this.Logic_Spiel.Level_Test)
         {
             this.Logic_Spiel.Zuruecksetzen();
-            this.Logic_Speichern.Spielstand_Laden(text, this.Logic_Speichern.Speicherstand_Aufbau[Stufe]);
+            this.Logic_Speichern.Spielstand_Laden(modus, this.Logic_Speichern.Speicherstand_Aufbau[Stufe]);
             this.Logic_Spiel.Spielphase = 1;
         }
         else
@@ -934,8 +932,7 @@ public class PR_Menu_GUI : MonoBehaviour
         }
         this.TitelButton[5].m_Text = this.pr_Sprache.Text(25);
         this.Logic_Spiel.Level_Wert_ID = 0;
-        int num = 6;
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < this.TitelButton.Length; i++)
         {
             if (PR_Settings.PC && i == 4)
             {
@@ -983,17 +980,17 @@ public class PR_Menu_GUI : MonoBehaviour
     }
     private void PaintPopUp(int welches)
     {
-        int num = 0;
-        int num2 = 0;
-        int num3 = 0;
-        this.GetAufloesungMase(ref num, ref num2, ref num3);
+        int breite = 0;
+        int hoehe = 0;
+        int abstand = 0;
+        this.GetAufloesungMase(ref breite, ref hoehe, ref abstand);
         if (Screen.width > Screen.height && Screen.width <= 1280)
         {
-            num2 *= 4;
+            hoehe *= 4;
         }
         else
         {
-            num2 *= 3;
+            hoehe *= 3;
         }
         int fontgroesse = this.GetFontgroesse();
         this.PopLabel.m_Fontgr = fontgroesse;
@@ -1001,19 +998,19 @@ public class PR_Menu_GUI : MonoBehaviour
         this.PopButtonNo.m_Fontgr = fontgroesse;
         this.PopButtonBack.m_Fontgr = fontgroesse;
         this.PopULabel.m_Fontgr = fontgroesse + 1;
-        int num4 = (int)((float)num / 5f);
-        this.PopLabel.m_Groesse = new Rect((float)(Screen.width / 2 - num / 2 + num4 / 2), (float)(Screen.height / 2 - num2 / 2 + num2 / 10), (float)(num - num4), (float)num2 * 1.3f);
-        this.PopULabel.m_Groesse = new Rect((float)(Screen.width / 2 - num / 2 + num4 / 2), (float)(Screen.height / 2 - num2 / 2 + num2 / 18), (float)(num - num4), (float)num2 * 1.3f);
-        this.PopLabel.m_Groesse.yMin = this.PopULabel.m_Groesse.yMin + (float)(num2 / 14);
-        this.PopLabel.m_Groesse.yMax = this.PopULabel.m_Groesse.yMax + (float)(num2 / 14);
-        float num5 = 25f * this.GUI_Token.GU;
-        float num6 = ((float)num - 3f * num5) / 2f;
-        this.PopButtonYes.m_Groesse = new Rect((float)(Screen.width / 2 - num / 2) + num5, (float)(Screen.height / 2) + (float)num2 / 3.5f, num6, (float)num2 / 4f);
-        this.PopButtonNo.m_Groesse = new Rect((float)(Screen.width / 2) + num5 / 2f, (float)(Screen.height / 2) + (float)num2 / 3.5f, num6, (float)num2 / 4f);
-        this.PopButtonBack.m_Groesse = new Rect((float)(Screen.width / 2 - num / 3), (float)(Screen.height / 2) + (float)num2 / 3.5f, (float)num / 1.5f, (float)num2 / 4f);
+        int rand = (int)(breite / 5f);
+        this.PopLabel.m_Groesse = new Rect(Screen.width / 2 - breite / 2 + rand / 2, Screen.height / 2 - hoehe / 2 + hoehe / 10, breite - rand, hoehe * 1.3f);
+        this.PopULabel.m_Groesse = new Rect(Screen.width / 2 - breite / 2 + rand / 2, Screen.height / 2 - hoehe / 2 + hoehe / 18, breite - rand, hoehe * 1.3f);
+        this.PopLabel.m_Groesse.yMin = this.PopULabel.m_Groesse.yMin + hoehe / 14;
+        this.PopLabel.m_Groesse.yMax = this.PopULabel.m_Groesse.yMax + hoehe / 14;
+        float luecke = 25f * this.GUI_Token.GU;
+        float knopfBreite = (breite - 3f * luecke) / 2f;
+        this.PopButtonYes.m_Groesse = new Rect(Screen.width / 2 - breite / 2 + luecke, Screen.height / 2 + hoehe / 3.5f, knopfBreite, hoehe / 4f);
+        this.PopButtonNo.m_Groesse = new Rect(Screen.width / 2 + luecke / 2f, Screen.height / 2 + hoehe / 3.5f, knopfBreite, hoehe / 4f);
+        this.PopButtonBack.m_Groesse = new Rect(Screen.width / 2 - breite / 3, Screen.height / 2 + hoehe / 3.5f, breite / 1.5f, hoehe / 4f);
         this.PopButtonBack.m_Repeat = false;
-        GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.GUI_Token.blank);
-        GUI.DrawTexture(new Rect((float)(Screen.width / 2 - num / 2), (float)(Screen.height / 2) - (float)num2 / 1.9f, (float)num, (float)num2 * 1.15f), this.GUI_Token.Screen_BG);
+        GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.GUI_Token.blank);
+        GUI.DrawTexture(new Rect(Screen.width / 2 - breite / 2, Screen.height / 2 - hoehe / 1.9f, breite, hoehe * 1.15f), this.GUI_Token.Screen_BG);
         this.PopButtonYes.m_Text = this.pr_Sprache.Text(17);
         this.PopButtonNo.m_Text = this.pr_Sprache.Text(18);
         switch (welches)
@@ -1435,8 +1432,7 @@ public class PR_Menu_GUI : MonoBehaviour
                 }
                 this.pr_Optionen.Hintergrund = this.THintergrund;
                 Resources.UnloadUnusedAssets();
-                string text = (this.THintergrund + 1).ToString();
-                this.BG = (Texture2D)Resources.Load("Hintergrund/" + text);
+                this.BG = (Texture2D)Resources.Load("Hintergrund/" + (this.THintergrund + 1).ToString());
                 this.dHintergrund.GetComponent<Renderer>().material.mainTexture = null;
                 this.pr_Optionen.Config_Write(0);
             }
@@ -1450,40 +1446,40 @@ public class PR_Menu_GUI : MonoBehaviour
             }
         }
         Rect m_Groesse = this.SFeld[1].m_Groesse;
-        int num2 = (int)m_Groesse.height;
-        int num3 = num2 / 20;
-        if (num2 > 128)
+        int hoehe = (int)m_Groesse.height;
+        int abstand = hoehe / 20;
+        if (hoehe > 128)
         {
-            num2 = 128;
+            hoehe = 128;
         }
         m_Groesse.yMin += this.SFeld[1].m_Groesse.height;
         m_Groesse.yMax += this.SFeld[1].m_Groesse.height;
-        GUI.DrawTexture(new Rect(m_Groesse.left, m_Groesse.top + (float)(num3 / 4), m_Groesse.width, m_Groesse.height + (float)(num3 / 2)), this.GUI_Token.Fenster);
-        m_Groesse.yMin += (float)num3;
-        m_Groesse.yMax -= (float)num3;
+        GUI.DrawTexture(new Rect(m_Groesse.left, m_Groesse.top + abstand / 4, m_Groesse.width, m_Groesse.height + abstand / 2), this.GUI_Token.Fenster);
+        m_Groesse.yMin += abstand;
+        m_Groesse.yMax -= abstand;
         m_Groesse.xMin = this.SFeld[1].m_Groesse.xMin + this.SFeld[1].m_Groesse.width / 2f;
-        m_Groesse.xMin -= m_Groesse.height + (float)num3;
-        m_Groesse.xMin -= (m_Groesse.height + (float)num3) / 2f;
+        m_Groesse.xMin -= m_Groesse.height + abstand;
+        m_Groesse.xMin -= (m_Groesse.height + abstand) / 2f;
         m_Groesse.xMax = m_Groesse.xMin + m_Groesse.height;
         switch (this.pr_Optionen.Steineset)
         {
             case 0:
             case 3:
                 GUI.DrawTexture(m_Groesse, this.GUI_Token.Grafik_Stein[1]);
-                m_Groesse.xMin += m_Groesse.height + (float)num3;
+                m_Groesse.xMin += m_Groesse.height + abstand;
                 m_Groesse.xMax = m_Groesse.xMin + m_Groesse.height;
                 GUI.DrawTexture(m_Groesse, this.GUI_Token.Grafik_Stein[40]);
-                m_Groesse.xMin += m_Groesse.height + (float)num3;
+                m_Groesse.xMin += m_Groesse.height + abstand;
                 m_Groesse.xMax = m_Groesse.xMin + m_Groesse.height;
                 GUI.DrawTexture(m_Groesse, this.GUI_Token.Grafik_Stein[27]);
                 break;
             case 1:
             case 4:
                 GUI.DrawTexture(m_Groesse, this.GUI_Token.Grafik_Stein[1]);
-                m_Groesse.xMin += m_Groesse.height + (float)num3;
+                m_Groesse.xMin += m_Groesse.height + abstand;
                 m_Groesse.xMax = m_Groesse.xMin + m_Groesse.height;
                 GUI.DrawTexture(m_Groesse, this.GUI_Token.Grafik_Stein[14]);
-                m_Groesse.xMin += m_Groesse.height + (float)num3;
+                m_Groesse.xMin += m_Groesse.height + abstand;
                 m_Groesse.xMax = m_Groesse.xMin + m_Groesse.height;
                 GUI.DrawTexture(m_Groesse, this.GUI_Token.Grafik_Stein[27]);
                 break;
@@ -1491,10 +1487,10 @@ public class PR_Menu_GUI : MonoBehaviour
             case 5:
             case 6:
                 GUI.DrawTexture(m_Groesse, this.GUI_Token.Grafik_Stein[1]);
-                m_Groesse.xMin += m_Groesse.height + (float)num3;
+                m_Groesse.xMin += m_Groesse.height + abstand;
                 m_Groesse.xMax = m_Groesse.xMin + m_Groesse.height;
                 GUI.DrawTexture(m_Groesse, this.GUI_Token.Grafik_Stein[14]);
-                m_Groesse.xMin += m_Groesse.height + (float)num3;
+                m_Groesse.xMin += m_Groesse.height + abstand;
                 m_Groesse.xMax = m_Groesse.xMin + m_Groesse.height;
                 GUI.DrawTexture(m_Groesse, this.GUI_Token.Grafik_Stein[27]);
                 break;
@@ -1720,7 +1716,7 @@ public class PR_Menu_GUI : MonoBehaviour
     public void Auswahl_Fenster(int Modus_ID)
     {
         string pref_name = string.Empty;
-        string str = string.Empty;
+        string beschriftung = string.Empty;
         this.GUISpielWahlGr(Modus_ID);
         switch (Modus_ID)
         {
@@ -1742,34 +1738,34 @@ public class PR_Menu_GUI : MonoBehaviour
             switch (i)
             {
                 case 0:
-                    str = string.Empty + this.pr_Sprache.Text(70) + ": ";
+                    beschriftung = string.Empty + this.pr_Sprache.Text(70) + ": ";
                     break;
                 case 1:
-                    str = string.Empty + this.pr_Sprache.Text(71) + ": ";
+                    beschriftung = string.Empty + this.pr_Sprache.Text(71) + ": ";
                     break;
                 case 2:
-                    str = string.Empty + this.pr_Sprache.Text(72) + ": ";
+                    beschriftung = string.Empty + this.pr_Sprache.Text(72) + ": ";
                     break;
             }
             if (this.Logic_Speichern.Speicherstand_Beschreibung[i] == "--")
             {
-                this.Go[i].m_Text = "  " + str + this.pr_Sprache.Text(89);
+                this.Go[i].m_Text = "  " + beschriftung + this.pr_Sprache.Text(89);
             }
             else
             {
                 switch (Modus_ID)
                 {
                     case 0:
-                        str += this.Logic_Spiel.Menu_GUI.pr_Sprache.Text(77) + ": ";
+                        beschriftung += this.Logic_Spiel.Menu_GUI.pr_Sprache.Text(77) + ": ";
                         break;
                     case 2:
-                        str += this.Logic_Spiel.Menu_GUI.pr_Sprache.Text(91) + ": ";
+                        beschriftung += this.Logic_Spiel.Menu_GUI.pr_Sprache.Text(91) + ": ";
                         break;
                     case 3:
-                        str += this.Logic_Spiel.Menu_GUI.pr_Sprache.Text(90) + ": ";
+                        beschriftung += this.Logic_Spiel.Menu_GUI.pr_Sprache.Text(90) + ": ";
                         break;
                 }
-                this.Go[i].m_Text = "  " + str + this.Logic_Speichern.Speicherstand_Beschreibung[i];
+                this.Go[i].m_Text = "  " + beschriftung + this.Logic_Speichern.Speicherstand_Beschreibung[i];
             }
             if (this.Delead[i].Paint())
             {
@@ -1786,27 +1782,27 @@ public class PR_Menu_GUI : MonoBehaviour
     {
         string pref_name = string.Empty;
         this.GUISpielWahlGr(Modus_ID);
-        int num = 0;
-        int num2 = 0;
+        int ersteNummer = 0;
+        int ersteListe = 0;
         switch (Modus_ID)
         {
             case 0:
                 pref_name = "Clear";
-                num = 0;
-                num2 = 0;
+                ersteNummer = 0;
+                ersteListe = 0;
                 break;
             case 1:
                 pref_name = "Editor";
                 break;
             case 2:
                 pref_name = "Classic";
-                num = 12;
-                num2 = 6;
+                ersteNummer = 12;
+                ersteListe = 6;
                 break;
             case 3:
                 pref_name = "Continue";
-                num = 6;
-                num2 = 3;
+                ersteNummer = 6;
+                ersteListe = 3;
                 break;
         }
         this.Go[0].m_Text = "   " + this.pr_Sprache.Text(70);
@@ -1818,19 +1814,19 @@ public class PR_Menu_GUI : MonoBehaviour
             {
                 if (this.Delead[i].Paint())
                 {
-                    this.highscoreelement.local[num2 + i].ResetListeinPlayerPrefs(100, "puzzle vendor");
-                    this.highscoreelement.local[num2 + i].LadeHighscore();
+                    this.highscoreelement.local[ersteListe + i].ResetListeinPlayerPrefs(100, "puzzle vendor");
+                    this.highscoreelement.local[ersteListe + i].LadeHighscore();
                 }
             }
             if (this.Go[i].Paint())
             {
                 if (!this.H_Inet)
                 {
-                    this.HighscoreNummer = num + i * 2;
+                    this.HighscoreNummer = ersteNummer + i * 2;
                 }
                 else
                 {
-                    this.HighscoreNummer = num + 1 + i * 2;
+                    this.HighscoreNummer = ersteNummer + 1 + i * 2;
                 }
                 this.Menu_Screen_ID = 11;
             }
@@ -1977,27 +1973,27 @@ public class PR_Menu_GUI : MonoBehaviour
     {
         dListe.m_AnzeigeAnzahl = 10;
         dListe.SetzeFontGr(this.GetFontgroesse());
-        int num = 0;
-        int num2 = 0;
-        int num3 = 0;
-        this.GetAufloesungMase(ref num, ref num2, ref num3);
+        int breite = 0;
+        int hoehe = 0;
+        int abstand = 0;
+        this.GetAufloesungMase(ref breite, ref hoehe, ref abstand);
         if (Screen.width > Screen.height)
         {
-            num = (int)((float)num * 1.3f);
+            breite = (int)(breite * 1.3f);
         }
         else
         {
             if (Screen.width < 500)
             {
-                num = (int)((float)num * 1.2f);
+                breite = (int)(breite * 1.2f);
             }
         }
-        num3 /= 2;
-        if (num3 < 4)
+        abstand /= 2;
+        if (abstand < 4)
         {
-            num3 = 4;
+            abstand = 4;
         }
-        dListe.m_Groesse = new Rect((float)(Screen.width / 2 - num / 2), (float)num3, (float)num, (float)(num2 * 6));
+        dListe.m_Groesse = new Rect(Screen.width / 2 - breite / 2, abstand, breite, hoehe * 6);
         dListe.SortiereListe(false);
     }
     private void Level_Test()
@@ -2021,8 +2017,8 @@ public class PR_Menu_GUI : MonoBehaviour
     {
         if (Weiter)
         {
-            this.Letzer_Spiel.x = (float)this.Logic_Spiel.Modus_ID;
-            this.Letzer_Spiel.y = (float)this.Logic_Spiel.Schwierigkeitsstufe;
+            this.Letzer_Spiel.x = this.Logic_Spiel.Modus_ID;
+            this.Letzer_Spiel.y = this.Logic_Spiel.Schwierigkeitsstufe;
         }
         else
         {
@@ -2095,7 +2091,7 @@ public class PR_Menu_GUI : MonoBehaviour
     {
         string URL = "http://www.puzzle-vendor.example/HandySpiele/IstOnline.php";
         WWW www = new WWW(URL);
-        yield return (object)www;
+        yield return www;
         
         if (www.error != null)
         {
@@ -2116,7 +2112,7 @@ public class PR_Menu_GUI : MonoBehaviour
             {
                 case 0:
                     this.Laden = true;
-                    yield return (object)this.highscoreelement.StartCoroutine("REStartHigh");
+                    yield return this.highscoreelement.StartCoroutine("REStartHigh");
                     this.Laden = false;
                     this.GUIGroessen();
                     this.H_Inet = true;
@@ -2140,7 +2136,7 @@ public class PR_Menu_GUI : MonoBehaviour
             return;
         }
         this.BHohe = (int)this.TitelButton[0].m_Groesse.height;
-        this.Webbutton.m_Groesse = new Rect(this.TitelButton[0].m_Groesse.left, 5f, this.TitelButton[0].m_Groesse.width, (float)this.BHohe);
+        this.Webbutton.m_Groesse = new Rect(this.TitelButton[0].m_Groesse.left, 5f, this.TitelButton[0].m_Groesse.width, this.BHohe);
         this.Webbutton.m_Text = this.pr_Sprache.Text(7);
         this.WebLabel.m_Fontgr = this.Webbutton.m_Fontgr;
         this.WebLabel.m_Groesse = this.Webbutton.m_Groesse;
@@ -2159,114 +2155,113 @@ public class PR_Menu_GUI : MonoBehaviour
                 this.alteWidth = Screen.width;
                 this.alteHeight = Screen.height;
             }
-            int num = 1024;
-            int num2 = Screen.height;
+            int breite = 1024;
+            int restHoehe = Screen.height;
 
-            if (Screen.width < num)
+            if (Screen.width < breite)
             {
-                num = Screen.width;
-                num -= 20;
+                breite = Screen.width;
+                breite -= 20;
             }
-            num2 -= this.BHohe + 2 + 500 * num / 1024 + 60;
-            while (num2 < 100)
+            restHoehe -= this.BHohe + 2 + 500 * breite / 1024 + 60;
+            while (restHoehe < 100)
             {
-                num = 95 * num / 100;
-                num2 = Screen.height;
-                num2 -= this.BHohe + 2 + 500 * num / 1024 + 60;
+                breite = 95 * breite / 100;
+                restHoehe = Screen.height;
+                restHoehe -= this.BHohe + 2 + 500 * breite / 1024 + 60;
             }
-            this.MBut.m_Groesse = new Rect((float)(Screen.width / 2 - num / 2), (float)(this.BHohe + 6), (float)num, (float)(500 * num / 1024));
+            this.MBut.m_Groesse = new Rect(Screen.width / 2 - breite / 2, this.BHohe + 6, breite, 500 * breite / 1024);
             GUI.DrawTexture(this.MBut.m_Groesse, this.werbung.TopWerbung);
             if (this.MBut.Paint())
             {
                 Application.OpenURL(this.werbung.TopWerbungLink);
             }
-            int num3 = this.BHohe + 4 + 500 * num / 1024;
-            num3 += 10;
-            num2 -= 10;
-            int num4 = num2;
-            int num5 = 120;
+            int bannerY = this.BHohe + 4 + 500 * breite / 1024;
+            bannerY += 10;
+            restHoehe -= 10;
+            int verfuegbar = restHoehe;
+            int bannerHoehe = 120;
             if (Screen.width >= Screen.height)
             {
-                num5 = 120;
-                num2 -= 120;
+                bannerHoehe = 120;
+                restHoehe -= 120;
             }
             else
             {
                 if (Screen.width < 800)
                 {
-                    num5 = 80;
-                    num2 -= 80;
+                    bannerHoehe = 80;
+                    restHoehe -= 80;
                 }
                 else
                 {
-                    num5 = 90;
-                    num2 -= 90;
+                    bannerHoehe = 90;
+                    restHoehe -= 90;
                 }
             }
-            while (num2 < 5)
+            while (restHoehe < 5)
             {
-                num5 = 95 * num5 / 100;
-                num2 = num4;
-                num2 -= num5;
+                bannerHoehe = 95 * bannerHoehe / 100;
+                restHoehe = verfuegbar;
+                restHoehe -= bannerHoehe;
             }
-            int num6 = Screen.width / 2 - 180 * num5 / 120 / 2;
-            int num7 = 180 * num5 / 120;
-            float num8 = (float)((num6 - 60) / num7);
-            int num9 = (int)num8;
-            num8 *= 2f;
-            num8 += 1f;
-            float num10 = (float)this.werbung.TAnzahl / num8;
-            int num11 = (int)Math.Ceiling((double)num10);
-            int num12 = num6 - 5;
-            int num13 = Screen.width / 2 + 180 * num5 / 120 / 2 + 5;
-            int num14 = this.WerbeSeite * (num9 * 2 + 1);
-            GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 180 * num5 / 120 / 2), (float)num3, (float)(180 * num5 / 120), (float)num5), this.werbung.spielebanner[num14]);
-            this.SpieleLinks[0].m_Groesse = new Rect((float)(Screen.width / 2 - 180 * num5 / 120 / 2), (float)num3, (float)(180 * num5 / 120), (float)num5);
+            int mitteLinks = Screen.width / 2 - 180 * bannerHoehe / 120 / 2;
+            int bannerBreite = 180 * bannerHoehe / 120;
+            float proSeite = (mitteLinks - 60) / bannerBreite;
+            int anzahlNeben = (int)proSeite;
+            proSeite *= 2f;
+            proSeite += 1f;
+            int seitenAnzahl = (int)Math.Ceiling(this.werbung.TAnzahl / proSeite);
+            int linkerRand = mitteLinks - 5;
+            int rechterRand = Screen.width / 2 + 180 * bannerHoehe / 120 / 2 + 5;
+            int mitteIndex = this.WerbeSeite * (anzahlNeben * 2 + 1);
+            GUI.DrawTexture(new Rect(Screen.width / 2 - 180 * bannerHoehe / 120 / 2, bannerY, 180 * bannerHoehe / 120, bannerHoehe), this.werbung.spielebanner[mitteIndex]);
+            this.SpieleLinks[0].m_Groesse = new Rect(Screen.width / 2 - 180 * bannerHoehe / 120 / 2, bannerY, 180 * bannerHoehe / 120, bannerHoehe);
             if (this.SpieleLinks[0].Paint())
             {
-                Application.OpenURL(this.werbung.spielebannerLink[num14]);
+                Application.OpenURL(this.werbung.spielebannerLink[mitteIndex]);
             }
-            if (num8 > 0f)
+            if (proSeite > 0f)
             {
-                int num15 = 0;
-                int num16 = 1;
-                int num17 = this.WerbeSeite * (num9 * 2 + 1) + 1;
-                for (int i = this.WerbeSeite * num9; i < this.WerbeSeite * num9 + num9; i++)
+                int spalte = 0;
+                int linkIndex = 1;
+                int bannerIndex = this.WerbeSeite * (anzahlNeben * 2 + 1) + 1;
+                for (int i = this.WerbeSeite * anzahlNeben; i < this.WerbeSeite * anzahlNeben + anzahlNeben; i++)
                 {
-                    int num18 = Screen.width / 2 - num7 / 2 - (num7 + 5) * (num15 + 1);
-                    if (num17 < this.werbung.TAnzahl)
+                    int bannerX = Screen.width / 2 - bannerBreite / 2 - (bannerBreite + 5) * (spalte + 1);
+                    if (bannerIndex < this.werbung.TAnzahl)
                     {
-                        GUI.DrawTexture(new Rect((float)num18, (float)num3, (float)num7, (float)num5), this.werbung.spielebanner[num17]);
-                        this.SpieleLinks[num16].m_Groesse = new Rect((float)num18, (float)num3, (float)num7, (float)num5);
-                        if (this.SpieleLinks[num16].Paint())
+                        GUI.DrawTexture(new Rect(bannerX, bannerY, bannerBreite, bannerHoehe), this.werbung.spielebanner[bannerIndex]);
+                        this.SpieleLinks[linkIndex].m_Groesse = new Rect(bannerX, bannerY, bannerBreite, bannerHoehe);
+                        if (this.SpieleLinks[linkIndex].Paint())
                         {
-                            Application.OpenURL(this.werbung.spielebannerLink[num17]);
+                            Application.OpenURL(this.werbung.spielebannerLink[bannerIndex]);
                         }
-                        num16++;
+                        linkIndex++;
                     }
-                    num17++;
-                    num12 = num18 - 5;
-                    num18 = Screen.width / 2 + num7 / 2 + 5 + (num7 + 5) * num15;
-                    if (num17 < this.werbung.TAnzahl)
+                    bannerIndex++;
+                    linkerRand = bannerX - 5;
+                    bannerX = Screen.width / 2 + bannerBreite / 2 + 5 + (bannerBreite + 5) * spalte;
+                    if (bannerIndex < this.werbung.TAnzahl)
                     {
-                        GUI.DrawTexture(new Rect((float)num18, (float)num3, (float)num7, (float)num5), this.werbung.spielebanner[num17]);
-                        this.SpieleLinks[num16].m_Groesse = new Rect((float)num18, (float)num3, (float)num7, (float)num5);
-                        if (this.SpieleLinks[num16].Paint())
+                        GUI.DrawTexture(new Rect(bannerX, bannerY, bannerBreite, bannerHoehe), this.werbung.spielebanner[bannerIndex]);
+                        this.SpieleLinks[linkIndex].m_Groesse = new Rect(bannerX, bannerY, bannerBreite, bannerHoehe);
+                        if (this.SpieleLinks[linkIndex].Paint())
                         {
-                            Application.OpenURL(this.werbung.spielebannerLink[num17]);
+                            Application.OpenURL(this.werbung.spielebannerLink[bannerIndex]);
                         }
-                        num16++;
+                        linkIndex++;
                     }
-                    num13 = num18 + num7 + 5;
-                    num17++;
-                    num15++;
+                    rechterRand = bannerX + bannerBreite + 5;
+                    bannerIndex++;
+                    spalte++;
                 }
             }
-            if (num11 > 1)
+            if (seitenAnzahl > 1)
             {
-                if (this.WerbeSeite + 1 < num11)
+                if (this.WerbeSeite + 1 < seitenAnzahl)
                 {
-                    this.SRechts.m_Groesse = new Rect((float)num13, (float)num3, (float)(52 * num5 / 120), (float)num5);
+                    this.SRechts.m_Groesse = new Rect(rechterRand, bannerY, 52 * bannerHoehe / 120, bannerHoehe);
                     if (this.SRechts.Paint())
                     {
                         this.WerbeSeite++;
@@ -2274,7 +2269,7 @@ public class PR_Menu_GUI : MonoBehaviour
                 }
                 if (this.WerbeSeite > 0)
                 {
-                    this.SLinks.m_Groesse = new Rect((float)(num12 - 52 * num5 / 120), (float)num3, (float)(52 * num5 / 120), (float)num5);
+                    this.SLinks.m_Groesse = new Rect(linkerRand - 52 * bannerHoehe / 120, bannerY, 52 * bannerHoehe / 120, bannerHoehe);
                     if (this.SLinks.Paint())
                     {
                         this.WerbeSeite--;
@@ -2333,50 +2328,49 @@ public class PR_Menu_GUI : MonoBehaviour
     }
     private GameObject GetHighscoreObjekt()
     {
-        GameObject gameObject = GameObject.Find("HighscoreBox");
-        return gameObject;
+        return GameObject.Find("HighscoreBox");
     }
     private void AnleitungGr()
     {
         int fontgroesse = this.GetFontgroesse();
-        int num = 0;
-        int num2 = 0;
-        int num3 = 0;
-        this.GetAufloesungMase(ref num, ref num2, ref num3);
+        int breite = 0;
+        int hoehe = 0;
+        int abstand = 0;
+        this.GetAufloesungMase(ref breite, ref hoehe, ref abstand);
         if (Screen.width > Screen.height)
         {
-            num = (int)((float)num * 1.3f);
+            breite = (int)(breite * 1.3f);
         }
         else
         {
             if (Screen.width < 500)
             {
-                num = (int)((float)num * 1.2f);
+                breite = (int)(breite * 1.2f);
             }
         }
-        num3 /= 2;
-        if (num3 < 4)
+        abstand /= 2;
+        if (abstand < 4)
         {
-            num3 = 4;
+            abstand = 4;
         }
         if (Screen.width < 1024 && Screen.height < 1024)
         {
             if (PR_Settings.Premium == 2 && Screen.width > Screen.height && (Screen.width <= 480 || Screen.height <= 480))
             {
-                this.SL.m_Groesse = new Rect((float)(Screen.width / 2 - num / 2), (float)num3, (float)num, (float)num2 * 5.5f - 30f);
+                this.SL.m_Groesse = new Rect(Screen.width / 2 - breite / 2, abstand, breite, hoehe * 5.5f - 30f);
             }
             else
             {
-                this.SL.m_Groesse = new Rect((float)(Screen.width / 2 - num / 2), (float)num3, (float)num, (float)(num2 * 6 - 30));
+                this.SL.m_Groesse = new Rect(Screen.width / 2 - breite / 2, abstand, breite, hoehe * 6 - 30);
             }
         }
         else
         {
-            this.SL.m_Groesse = new Rect((float)(Screen.width / 2 - num / 2), (float)num3, (float)num, (float)(num2 * 6));
+            this.SL.m_Groesse = new Rect(Screen.width / 2 - breite / 2, abstand, breite, hoehe * 6);
         }
         if (PR_Settings.PC)
         {
-            this.SL.m_Groesse = new Rect((float)(Screen.width / 2 - num / 2), (float)num3, (float)num, (float)(num2 * 7));
+            this.SL.m_Groesse = new Rect(Screen.width / 2 - breite / 2, abstand, breite, hoehe * 7);
         }
         this.SL.m_Fontgr = fontgroesse;
         base.Invoke("ATextSetzen", 0.3f);
@@ -2427,9 +2421,8 @@ public class PR_Menu_GUI : MonoBehaviour
                 this.SL.m_Text += this.pr_Sprache.Text(116);
                 break;
         }
-        GUIStyle gUIStyle = "Label";
-        float num = gUIStyle.CalcHeight(new GUIContent(this.SL.m_Text), this.SL.m_InnerGroesse.width);
-        this.SL.m_Hoehe = (int)num;
+        GUIStyle labelStil = "Label";
+        this.SL.m_Hoehe = (int)labelStil.CalcHeight(new GUIContent(this.SL.m_Text), this.SL.m_InnerGroesse.width);
     }
     private void PaintAnleitung()
     {
@@ -2441,14 +2434,14 @@ public class PR_Menu_GUI : MonoBehaviour
     }
     private void StarteSteineset(int welches)
     {
-        string str = (welches + 1).ToString();
+        string ordner = (welches + 1).ToString();
         for (int i = 0; i < 72; i++)
         {
             this.GUI_Token.Grafik_Stein[i + 1] = null;
         }
         for (int i = 0; i < 72; i++)
         {
-            this.GUI_Token.Grafik_Stein[i + 1] = (Texture2D)Resources.Load("Steine/" + str + "/N_" + (i + 1).ToString());
+            this.GUI_Token.Grafik_Stein[i + 1] = (Texture2D)Resources.Load("Steine/" + ordner + "/N_" + (i + 1).ToString());
         }
     }
 }
