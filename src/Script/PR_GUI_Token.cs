@@ -102,8 +102,8 @@ public class PR_GUI_Token : MonoBehaviour
 	public void Groessen_Unterschied ()
 	{
 		GGO = (Standard_Hoehe / 100) * 10;
-		float Check_Width = (float) Screen.width / Standard_Breite;
-		float Check_Height = (float) Screen.height / Standard_Hoehe;
+		float Check_Width = Screen.width / Standard_Breite;
+		float Check_Height = Screen.height / Standard_Hoehe;
 		
 		if (Check_Width < Check_Height)
 		{

@@ -40,7 +40,7 @@ public class PR_Main : MonoBehaviour
 			Level_Laden();
 			Anpassen();
             Start = true;
-            Invoke("Anpassen", (float)1.5);
+            Invoke("Anpassen", 1.5f);
         }
 		
         if (Screen_Width != Screen.width || Screen_Height != Screen.height)

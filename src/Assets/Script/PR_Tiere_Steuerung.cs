@@ -21,45 +21,45 @@ public class PR_Tiere_Steuerung : MonoBehaviour
 		
 		if (pr_Optionen.Hintergrund == 5) {
 			Hase.Lauf();
-			nAnimTime = Time.time + 40f + (float) Random.Range (0, 40);
+			nAnimTime = Time.time + 40f + Random.Range (0, 40);
 			return;
 		}
 		
 		if (pr_Optionen.Hintergrund == 1) {
 			if (z < prob) {
 				Fische[0].Flug();
-				nAnimTime = Time.time + 20f + (float) Random.Range (0, 20);
+				nAnimTime = Time.time + 20f + Random.Range (0, 20);
 			}
 			else if (z < prob*2) {
 				Fische[1].Flug();
-				nAnimTime = Time.time + 20f + (float) Random.Range (0, 20);
+				nAnimTime = Time.time + 20f + Random.Range (0, 20);
 			}
 			else if (z < prob*3) {
 				Fische[2].Flug();
-				nAnimTime = Time.time + 20f + (float) Random.Range (0, 20);
+				nAnimTime = Time.time + 20f + Random.Range (0, 20);
 			}
 			else if (z < prob*4) {
 				Fische[4].Flug();
-				nAnimTime = Time.time + 20f + (float) Random.Range (0, 20);
+				nAnimTime = Time.time + 20f + Random.Range (0, 20);
 			}
 			else {
 				Fische[3].Flug();
-				nAnimTime = Time.time + 20f + (float) Random.Range (0, 20);
+				nAnimTime = Time.time + 20f + Random.Range (0, 20);
 			}	
 		}
 		else if (pr_Optionen.Hintergrund == 0) {
 			if (z < 80) {
 				Schmetterling.Flug();
-				nAnimTime = Time.time + 15f + (float) Random.Range (0, 20);
+				nAnimTime = Time.time + 15f + Random.Range (0, 20);
 			}
 			else {
 				Tiger.Lauf();
-				nAnimTime = Time.time + 40f + (float) Random.Range (0, 20);
+				nAnimTime = Time.time + 40f + Random.Range (0, 20);
 			}
 		}
 		else if (pr_Optionen.Hintergrund != 4) {
 				Schmetterling.Flug();
-				nAnimTime = Time.time + 10f + (float) Random.Range (0, 20);
+				nAnimTime = Time.time + 10f + Random.Range (0, 20);
 		}
 	}
 }

@@ -164,7 +164,7 @@ public class PR_3D_GUI : MonoBehaviour
 			}
 			else
 			{
-				z = (float)Logic_Spiel.Verbrauchtezeit;
+				z = Logic_Spiel.Verbrauchtezeit;
 			
 				int int_std = Mathf.CeilToInt(z)/3600;
 				

@@ -61,7 +61,7 @@ public class PR_Toggle_Camera : MonoBehaviour {
 			if(PR_Settings.Premium == 2)
 			{
 				transform.position = new Vector3(6.6f,4,4.49f);
-				if(((float)Screen.width/(float)Screen.height) < 0.5f)
+				if(((float)Screen.width/Screen.height) < 0.5f)
 				{
 					Hintergrund.transform.position = new Vector3(6.6f,-4.5f,4.49f);
 				}
@@ -73,7 +73,7 @@ public class PR_Toggle_Camera : MonoBehaviour {
 			else
 			{
 				transform.position = new Vector3(7.49f,5.0f,4.49f);
-				if(((float)Screen.width/(float)Screen.height) < 0.5f)
+				if(((float)Screen.width/Screen.height) < 0.5f)
 				{
 					Hintergrund.transform.position = new Vector3(7.6f,-4.5f,4.49f);
 				}
@@ -103,7 +103,7 @@ public class PR_Toggle_Camera : MonoBehaviour {
 				else
 				{
 					transform.position = new Vector3(9.37f,5.0f,4.49f);
-					if(((float)Screen.width/(float)Screen.height) < 1.66f)
+					if(((float)Screen.width/Screen.height) < 1.66f)
 					{
 					
 						Hintergrund.transform.position = new Vector3(8.5f,-5,4.49f);

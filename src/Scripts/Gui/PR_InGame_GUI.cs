@@ -90,11 +90,11 @@ public class PR_InGame_GUI : MonoBehaviour
         // Hier sind wir im PC oder Tablet
         if (Screen.width > Screen.height)
         {
-            Maxbreite = (int)((float)Maxbreite * 1.3f);
+            Maxbreite = (int)(Maxbreite * 1.3f);
         }
         else
         if (Screen.width < 500)
-        { Maxbreite = (int)((float)Maxbreite * 1.2f); }
+        { Maxbreite = (int)(Maxbreite * 1.2f); }
         if ((Screen.width > Screen.height) && (Screen.width <= 1024))
         {
             Maxhoehe = Maxhoehe * 4;
@@ -163,11 +163,11 @@ public class PR_InGame_GUI : MonoBehaviour
         // Hier sind wir im PC oder Tablet
         if (Screen.width > Screen.height)
         {
-            Maxbreite = (int)((float)Maxbreite * 1.3f);
+            Maxbreite = (int)(Maxbreite * 1.3f);
         }
         else
         if (Screen.width < 500)
-        { Maxbreite = (int)((float)Maxbreite * 1.2f); }
+        { Maxbreite = (int)(Maxbreite * 1.2f); }
         if ((Screen.width > Screen.height) && (Screen.width <= 1024))
         {
             Maxhoehe = Maxhoehe * 4;
