@@ -898,15 +898,15 @@ public class PR_Logic_Stein : MonoBehaviour
 	// Methode -> Stein_Pool_Pruefen
 	public int Stein_Pool_Pruefen()
 	{
-		int i2 = 0;
+		int Anzahl = 0;
 		for (int i = 0; i < 72; i++)
 		{
 			if(Stein_Pool[i] != 0)
 			{
-				i2 ++;
+				Anzahl ++;
 			}
 		}
-		return i2;
+		return Anzahl;
 	}
 	
 	// NächsterStein

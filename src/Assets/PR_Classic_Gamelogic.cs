@@ -186,8 +186,7 @@ public class PR_Classic_Gamelogic : MonoBehaviour
 			if(Reihenpunkte!=0)
 			{
 				Logic_Spiel.Punkte = Logic_Spiel.Punkte + Reihenpunkte;
-					string Punkte_neu; Punkte_neu = Reihenpunkte.ToString();
-					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,Punkte_neu);
+					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,Reihenpunkte.ToString());
 				Logic_Spiel.Spielphase = 6;
 			}
 			break;
@@ -205,8 +204,7 @@ public class PR_Classic_Gamelogic : MonoBehaviour
 				//Sind die Schwierigkeitsgrad schwer+Extrem dann halbierung
 				if(Logic_Spiel.Schwierigkeitsstufe==1){Bonuspunkte=Bonuspunkte/2;}
 					Logic_Spiel.Punkte = Logic_Spiel.Punkte+Anleg_Punkte+Bonuspunkte;
-					string Bonuspunk; Bonuspunk = Bonuspunkte.ToString();
-					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,AnlegPkt+"+"+Bonuspunk);
+					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,AnlegPkt+"+"+Bonuspunkte.ToString());
 				}
 				else
 				{
@@ -223,9 +221,7 @@ public class PR_Classic_Gamelogic : MonoBehaviour
 	#region Leeres_Feld_Abfang
 	void Leeres_Feld_Abfang()
 	{
-		bool Hilfsbool = false;
-		Hilfsbool = Logic_Spiel.LeerFeld_Ueberpruefung();
-		if(Hilfsbool){Logic_Spiel.Anfangs_Spielstein();}
+		if(Logic_Spiel.LeerFeld_Ueberpruefung()){Logic_Spiel.Anfangs_Spielstein();}
 	}
 	#endregion
 }

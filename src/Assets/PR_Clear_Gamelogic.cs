@@ -199,8 +199,7 @@ public class PR_Clear_Gamelogic : MonoBehaviour
 				if(Logic_Spiel.Restzeit>Time.time)
 				{
 					Logic_Spiel.Punkte = Logic_Spiel.Punkte + Reihenpunkte;
-					string Punkte_neu; Punkte_neu = Reihenpunkte.ToString();
-					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,Punkte_neu);
+					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,Reihenpunkte.ToString());
 				}
 				Logic_Spiel.Spielphase = 6;
 				NEffekt = Random.Range(0,4);
@@ -224,8 +223,7 @@ public class PR_Clear_Gamelogic : MonoBehaviour
 					//Sind die Schwierigkeitsgrad schwer+Extrem dann halbierung
 					if(Logic_Spiel.Schwierigkeitsstufe==1){Bonuspunkte=Bonuspunkte/2;}
 					Logic_Spiel.Punkte = Logic_Spiel.Punkte+Anleg_Punkte+Bonuspunkte;
-					string Bonuspunk; Bonuspunk = Bonuspunkte.ToString();
-					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,AnlegPkt+"+"+Bonuspunk);
+					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,AnlegPkt+"+"+Bonuspunkte.ToString());
 				}
 				else
 				{

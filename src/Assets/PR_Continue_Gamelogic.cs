@@ -185,8 +185,7 @@ public class PR_Continue_Gamelogic : MonoBehaviour
 					{
 					int Reihenpunkte; Reihenpunkte = Logic_Stein.Stein_Reihe_Punkte(Letze_Reihe);
 					Logic_Spiel.Punkte = Logic_Spiel.Punkte + Reihenpunkte;
-					string Punkte_neu; Punkte_neu = Reihenpunkte.ToString();
-					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,Punkte_neu);
+					GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,Reihenpunkte.ToString());
 						Logic_Spiel.Reihen_Zaehler = Logic_Spiel.Reihen_Zaehler +1;
 						Logic_Spiel.Spielphase = 5;
 						NEffekt = Random.Range(0,4);
@@ -207,8 +206,7 @@ public class PR_Continue_Gamelogic : MonoBehaviour
 					//Sind die Schwierigkeitsgrad schwer+Extrem dann halbierung
 					if(Logic_Spiel.Schwierigkeitsstufe==1){Bonuspunkte=Bonuspunkte/2;}
 						Logic_Spiel.Punkte = Logic_Spiel.Punkte+Anleg_Punkte+Bonuspunkte;
-						string Bonuspunk; Bonuspunk = Bonuspunkte.ToString();
-						GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,AnlegPkt+"+"+Bonuspunk);
+						GameObjekt_Token.Punkte_Setzen(Logic_Spiel.Maus_x,Logic_Spiel.Maus_z,AnlegPkt+"+"+Bonuspunkte.ToString());
 					}
 					else
 					{
@@ -225,9 +223,7 @@ public class PR_Continue_Gamelogic : MonoBehaviour
 	#region Leeres_Feld_Abfang
 	void Leeres_Feld_Abfang()
 	{
-		bool Hilfsbool = false;
-		Hilfsbool = Logic_Spiel.LeerFeld_Ueberpruefung();
-		if(Hilfsbool){Logic_Spiel.Anfangs_Spielstein();}
+		if(Logic_Spiel.LeerFeld_Ueberpruefung()){Logic_Spiel.Anfangs_Spielstein();}
 	}
 	#endregion
 }

@@ -65,12 +65,11 @@ public class PR_Optionen : MonoBehaviour
 	#endregion
 	public void Config_Read(int Wert)
 	{
-		string Status = "";
 		//Musik und Sounds auf 0 setzen, wenn das Gerät eine sehr hohe Auflösung über 1200 hat.
-		int x = 1;
+		int Ton_Standard = 1;
 		if(Screen.width>=1200 || Screen.height>=1200)
 		{
-			x = 0;
+			Ton_Standard = 0;
 		}
 		//Auslesen der jeweiligen Datei
 		switch(Wert)
@@ -96,9 +95,9 @@ public class PR_Optionen : MonoBehaviour
 			case 2: Animationen = PlayerPrefs.GetInt("3",1); break;
 			case 3: Name = PlayerPrefs.GetString("4","Anonymious"); break;						
 			case 4: Transparenz = PlayerPrefs.GetInt("5",2); break;
-			case 5: Musik = PlayerPrefs.GetInt("6",x); break;
-			case 6: Effekte = PlayerPrefs.GetInt("7",x); break;						
-			case 7: SprachHilfe = PlayerPrefs.GetInt("8",x); break;
+			case 5: Musik = PlayerPrefs.GetInt("6",Ton_Standard); break;
+			case 6: Effekte = PlayerPrefs.GetInt("7",Ton_Standard); break;						
+			case 7: SprachHilfe = PlayerPrefs.GetInt("8",Ton_Standard); break;
 			case 8: Sprache = PlayerPrefs.GetInt("9",-1); break;
 			case 9: Doppelklick = PlayerPrefs.GetInt("10",0); break;
 			case 10: Grafikquali = PlayerPrefs.GetInt("11",-1); break;

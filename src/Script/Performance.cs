@@ -60,8 +60,7 @@ public class Performance : MonoBehaviour
 		
 		if(pr_Optionen.Grafikquali < 0)
 		{
-			int wert = this.GetGenerationEinsparung ();
-			pr_Optionen.Grafikquali = wert;
+			pr_Optionen.Grafikquali = this.GetGenerationEinsparung ();
 			pr_Optionen.Config_Write (10);
 		}
 		

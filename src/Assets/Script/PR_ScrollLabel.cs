@@ -47,12 +47,12 @@ public class PR_ScrollLabel
 		Config ();
 		GUI.DrawTexture(new Rect(m_Groesse.xMin, m_Groesse.yMin, m_Groesse.width, m_Groesse.height), guiToken.blank);
 		
-		Rect nteBounds = new Rect(m_Groesse.xMin, m_Groesse.yMin, m_Groesse.width, m_Groesse.height);
+		Rect sichtBereich = new Rect(m_Groesse.xMin, m_Groesse.yMin, m_Groesse.width, m_Groesse.height);
 		
-		nteBounds.yMin = nteBounds.yMin + 4;
-		nteBounds.yMax = nteBounds.yMax - 8;
+		sichtBereich.yMin = sichtBereich.yMin + 4;
+		sichtBereich.yMax = sichtBereich.yMax - 8;
 		
-		scrollPosition = GUI.BeginScrollView(nteBounds, scrollPosition, scrollViewRect);
+		scrollPosition = GUI.BeginScrollView(sichtBereich, scrollPosition, scrollViewRect);
 		if (m_Bild != null)
 		{
 			GUI.DrawTexture(new Rect(m_Groesse.width/2 - m_Bildhohe/2 , m_InnerGroesse.yMin, m_Bildhohe, m_Bildhohe), m_Bild);

@@ -133,7 +133,6 @@ public class PR_Logic_Speichern : MonoBehaviour
 	private int Anzahl_Spielsteine()
 	{
 		int	Spiel_Steine_Aktuell = 0;
-		string Speicherstring = string.Empty;
 		
 		for(int x=1;x<=12;x++)
 		{
@@ -198,13 +197,10 @@ public class PR_Logic_Speichern : MonoBehaviour
 		int	Schwierigkeitsstufe = Logic_Spiel.Schwierigkeitsstufe;
 		int Reihen_Zaehler = Logic_Spiel.Reihen_Zaehler;
 		
-		float	Temp1 = Logic_Spiel.Verbrauchtezeit*1000;
-		float	Temp2 = (Logic_Spiel.Restzeit-Time.time)*1000;
-		int	Verbrauchtezeit = (int) Temp1;
-		int	Restzeit = (int) Temp2;
+		int	Verbrauchtezeit = (int) (Logic_Spiel.Verbrauchtezeit*1000);
+		int	Restzeit = (int) ((Logic_Spiel.Restzeit-Time.time)*1000);
 		
-		float	Temp3 = (Logic_Spiel.Anlegzeit-Time.time)*1000;
-		int	Anlegzeit = (int) Temp3;
+		int	Anlegzeit = (int) ((Logic_Spiel.Anlegzeit-Time.time)*1000);
 				
 		return string.Empty +Punkte+ ","+Credit+ ","+Stein_Wert_ID+ ","+Level_Wert_ID+ ","+Schwierigkeitsstufe + ","
 						     +Reihen_Zaehler+","+Verbrauchtezeit+ ","+Restzeit+ "," +Anlegzeit;

@@ -130,9 +130,9 @@ public class PR_Logic_Spiel : MonoBehaviour
 			}
 			if(Maus_Hit.GetComponent("PR_Stein"))
 			{
-				PR_Stein Aktfeld = (PR_Stein) Maus_Hit.GetComponent("PR_Stein");
-				Maus_x = Aktfeld.Position_X;
-				Maus_z = Aktfeld.Position_Z;
+				PR_Stein Aktstein = (PR_Stein) Maus_Hit.GetComponent("PR_Stein");
+				Maus_x = Aktstein.Position_X;
+				Maus_z = Aktstein.Position_Z;
 			}
 		}	
 	}
@@ -355,18 +355,18 @@ public class PR_Logic_Spiel : MonoBehaviour
 	
 	public bool LeerFeld_Ueberpruefung()
 	{
-		int Steine_Index = 0;
+		int Steine_Anzahl = 0;
 		for(int x = 1;x<=12;x++)
 		{
 			for(int y = 1;y<=8;y++)
 			{
 				if(Logic_Stein.Stein_Index[x-1,y-1] != -1)
 				{
-					Steine_Index += 1;
+					Steine_Anzahl += 1;
 				}
 			}
 		}
-		if(Steine_Index != 0)
+		if(Steine_Anzahl != 0)
 		{
 			return false;
 		}
