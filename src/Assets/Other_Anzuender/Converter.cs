@@ -28,8 +28,8 @@ public class Converter : MonoBehaviour {
 	void Level_Laden ()  //Laedt Lel
 	{
 		
-		TextAsset Level = (TextAsset)Resources.Load("Level/Clear4");
-		string[] Strings = Level.text.Split( "," [0]);
+		TextAsset LevelDatei = (TextAsset)Resources.Load("Level/Clear4");
+		string[] Strings = LevelDatei.text.Split( "," [0]);
 		Level_Anzahl = Strings.Length;
 		string[,] Strings2 = new string[Level_Anzahl,8];
 		for(int i=0;i<Level_Anzahl;i++)
@@ -60,22 +60,22 @@ public class Converter : MonoBehaviour {
 	}
 	void Level_Laden2 ()  //Laedt Lel
 	{
-		TextAsset Level = (TextAsset)Resources.Load("Level/Clear4");
-		string[] Strings = Level.text.Split( '\n');
+		TextAsset LevelDatei = (TextAsset)Resources.Load("Level/Clear4");
+		string[] Strings = LevelDatei.text.Split( '\n');
 		while (Strings[Level_Anzahl] != "END")
 		{
-			for (int geng = 0; geng < 8; geng++)
-			for (int froeh = 0; froeh < 8; froeh++)
+			for (int zeile = 0; zeile < 8; zeile++)
+			for (int spalte = 0; spalte < 8; spalte++)
 			{
-				{ Level_Index[Level_Anzahl, geng, froeh] = "0"; }
+				{ Level_Index[Level_Anzahl, zeile, spalte] = "0"; }
 			}
-			string[] BesTeil = Strings[Level_Anzahl].Split( '|');
-			string[] BesLoeffel =  BesTeil[1].Split( '-');
-			for (int jj = 0; jj < BesLoeffel.Length; jj++)
+			string[] Teile = Strings[Level_Anzahl].Split( '|');
+			string[] Felder =  Teile[1].Split( '-');
+			for (int jj = 0; jj < Felder.Length; jj++)
 			{
-				string[] BesX4 = BesLoeffel[jj].Split( ','); //Hoch und zur Seite laut Design-Info
-				int Hoch = int.Parse(BesX4[0]) - 1;
-				int zurSeite = int.Parse(BesX4[1]) - 1;
+				string[] Feld = Felder[jj].Split( ','); //Hoch und zur Seite laut Design-Info
+				int Hoch = int.Parse(Feld[0]) - 1;
+				int zurSeite = int.Parse(Feld[1]) - 1;
 				Debug.Log("("+Hoch+"/"+zurSeite+")");
 				
 				Level_Index[Level_Anzahl, Hoch, zurSeite] = "1";
@@ -126,13 +126,13 @@ public class Converter : MonoBehaviour {
 	{
 		string HEX_Wert = string.Empty;
 		int[] Arr_Dez = new int[2];
-		int Passage = 0;
+		int Sechzehner = 0;
 		while(Akku > 15)
 		{
-			Passage++;
+			Sechzehner++;
 			Akku -= 16;
 		}
-		Arr_Dez[0] = Passage;
+		Arr_Dez[0] = Sechzehner;
 		Arr_Dez[1] = Akku;
 		
 		for(int i=0;i<2;i++)
@@ -161,21 +161,21 @@ public class Converter : MonoBehaviour {
 	{
 		for (int i = 0; i < Level_Anzahl; i++)
 		{
-			string Bes2Loeffel = string.Empty;
+			string HexZeilen = string.Empty;
 			for (int j = 0; j < 12; j++)
 			{
 				if (j != 11)
 				{
-                     Bes2Loeffel += Level_Zeilen_Wert_HEX[i,j]+",";
+                     HexZeilen += Level_Zeilen_Wert_HEX[i,j]+",";
 				}
 				else
 				{
-					Bes2Loeffel += Level_Zeilen_Wert_HEX[i, j];
+					HexZeilen += Level_Zeilen_Wert_HEX[i, j];
 				}
 
 				
 			}
-			Level[i] = string.Empty + (i+167) + "|" + Bes2Loeffel;
+			Level[i] = string.Empty + (i+167) + "|" + HexZeilen;
 			
 			print(Level[i]);
 		}

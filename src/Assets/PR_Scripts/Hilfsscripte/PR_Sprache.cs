@@ -57,7 +57,7 @@ public class PR_Sprache : MonoBehaviour {
 	public void Sprache_Laden (string Sprache)
 	{
 		TextAsset Sprache_laden;
-		int struck = 0;
+		int zeile = 0;
 		string[] Rows;
 		string[] einSatz;
 		if(Sprache == "Deutsch")
@@ -80,19 +80,18 @@ public class PR_Sprache : MonoBehaviour {
 			Sprache_laden = Sp_Englisch;
 		}
 		Rows = Sprache_laden.text.Split ('\n');
-		while(Rows[struck] != "END")
+		while(Rows[zeile] != "END")
 		{
-			Rows[struck] =Rows[struck].Replace("/n","\n");
-			einSatz = Rows[struck].Split(';');
+			Rows[zeile] =Rows[zeile].Replace("/n","\n");
+			einSatz = Rows[zeile].Split(';');
 													
-			Sprache_Text[struck] = einSatz[1];
-			struck++;
+			Sprache_Text[zeile] = einSatz[1];
+			zeile++;
 		}
 	}
 	public string Text (int ID)
 	{
-		string stringText = Sprache_Text[ID];
-		return stringText;
+		return Sprache_Text[ID];
 		
 	}
 	
